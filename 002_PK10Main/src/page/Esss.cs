@@ -1,0 +1,16 @@
+/*
+ * A plain carrier of two strings and one TextBlockTValue.
+ */
+using PK10.Main.enty;
+
+namespace PK10.Main.page
+{
+  public  class Esss
+    {
+        public string Qs { get; set; }
+        public string Kjsj { get; set; }
+
+
+        public TextBlockTValue N6k { get; set; }
+    }
+}
