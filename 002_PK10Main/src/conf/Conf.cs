@@ -331,7 +331,7 @@ namespace PK10.Main.conf
         /// <summary>
         /// 应用程序绑定url 域名地址
         /// </summary>
-        public static string APPbaseUrl = "http://a.app-vendor.example";
+        public static string APPbaseUrl = System.Configuration.ConfigurationManager.AppSettings["APPbaseUrl"] ?? "http://a.app-vendor.example";
 
         /// <summary>
         /// 应用云切换域名地址
