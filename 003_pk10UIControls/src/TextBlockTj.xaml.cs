@@ -59,18 +59,21 @@ namespace pk10UI.Controls
         {
 
             get { return (string)GetValue(NTextProperty); }
-            set
-            {
+            set { SetValue(NTextProperty, value); }
+        }
 
-                // This wrapper runs only when NText is set from code. XAML attributes and bindings
-                // on NText go straight to SetValue and skip this splitting. A null value throws at
-                // Split.
-                ntext = value;
-                string[] ss = ntext.Split(',');
+        /// <summary>
+        /// Runs for every change of NText, from code, XAML or a binding: the comma-separated
+        /// values fill N1 to N10 in order. A null value throws at Split.
+        /// </summary>
+        private static void OnNTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+                TextBlockTj tj = (TextBlockTj)d;
+                string[] ss = ((string)e.NewValue).Split(',');
                 int count = 0;
-                if (ss.Length > 9)
+                if (ss.Length > 10)
                 {
-                    count = 9;
+                    count = 10;
 
                 }
                 else
@@ -79,12 +82,10 @@ namespace pk10UI.Controls
                 }
                 for (int i = 0; i < count; i++)
                 {
-                    Label l = this.FindName("N" + (i + 1)) as Label; ;
+                    Label l = tj.FindName("N" + (i + 1)) as Label; ;
                     l.Content = ss[i];
                 }
-            }
         }
-        private string ntext;
 
 
 
@@ -94,13 +95,15 @@ namespace pk10UI.Controls
         public string Ncheckedtext
         {
             get { return (string)GetValue(NcheckedtextProperty); }
-            set
-            {
+            set { SetValue(NcheckedtextProperty, value); }
+        }
+
+        private static void OnNcheckedtextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
                 // Expects "ball,background,foreground". For example, "3,#ff0000,#ffffff" recolours
-                // N3. Any other number of comma-separated parts is ignored. As with NText, only
-                // assignments from code reach this.
-                ncheckedtext = value;
-                string[] ss = ncheckedtext.Split(',');
+                // N3. Any other number of comma-separated parts is ignored. As with NText, every
+                // change of the property reaches this.
+                string[] ss = ((string)e.NewValue).Split(',');
                 if (ss.Length == 3)
                 {
                     // A ball number outside N1 to N10 makes FindName return null, and an
@@ -108,7 +111,7 @@ namespace pk10UI.Controls
                     // here. If only the foreground fails, the new background stays.
                     try
                     {
-                        Label l = this.FindName("N" + ss[0]) as Label;
+                        Label l = ((TextBlockTj)d).FindName("N" + ss[0]) as Label;
                         // Setting a local value replaces this label's binding to
                         // TextBlockTjBackgroud, so later changes to that property no longer reach
                         // this ball.
@@ -119,9 +122,7 @@ namespace pk10UI.Controls
                     {
                     }
                 }
-            }
         }
-        private string ncheckedtext;
 
 
         public static readonly DependencyProperty TextBlockTjBrushProperty =
@@ -134,10 +135,10 @@ namespace pk10UI.Controls
               DependencyProperty.Register("TextBlockTjBackgroud", typeof(System.Windows.Media.Brush), typeof(TextBlockTj), new PropertyMetadata(new System.Windows.Media.SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString("#eff0f1"))));
 
         public static readonly DependencyProperty NTextProperty =
-               DependencyProperty.Register("NText", typeof(string), typeof(TextBlockTj), new PropertyMetadata(""));
+               DependencyProperty.Register("NText", typeof(string), typeof(TextBlockTj), new PropertyMetadata("", OnNTextChanged));
 
         public static readonly DependencyProperty NcheckedtextProperty =
-               DependencyProperty.Register("Ncheckedtext", typeof(string), typeof(TextBlockTj), new PropertyMetadata(""));
+               DependencyProperty.Register("Ncheckedtext", typeof(string), typeof(TextBlockTj), new PropertyMetadata("", OnNcheckedtextChanged));
 
         public TextBlockTj()
         {
