@@ -498,8 +498,9 @@ namespace PK10.Main.Util
         }
         public static FaClass GetZX_Fa(string lx ,string gs)
         {
-            // Looks up a formula by type and exact formula text; when it is absent it is stored
-            // first and then read back.
+            // Looks up a formula by type and formula text in its stored upper-case form; when it is
+            // absent it is stored first and then read back.
+            gs = gs.ToUpper();
             string sql = "select * from pk10_FA  where lx =@lx and fa=@fa order by fa_id limit 1";
             SQLiteDBHelper db = new SQLiteDBHelper();
             DataTable dt = db.ExecuteDataTable(sql, new SQLiteParameter[] { new SQLiteParameter("@lx", lx), new SQLiteParameter("@fa", gs) });
