@@ -1,5 +1,5 @@
-// Test harness: a fresh working folder (Conf builds its paths from it) holding a copy of the
-// shipped Skin/, and a database file per test; the seeded database is built once and copied.
+// Test harness: a fresh working folder run/ in the test output (Conf builds its paths from it)
+// holding a copy of the shipped Skin/, and a database file per test; the seeded one is built once.
 using PK10.Main.enty;
 using PK10.Main.Util;
 using System;
@@ -16,12 +16,13 @@ namespace PK10.Tests
 {
     static class TestEnv
     {
-        static readonly string root = Path.Combine(Path.GetTempPath(), "pk10tests-" + Guid.NewGuid().ToString("N"));
+        static readonly string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+        static readonly string root = Path.Combine(bin, "run");
         static string seeded;
 
         static TestEnv()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            if (Directory.Exists(root)) Directory.Delete(root, true);
             foreach (string f in Directory.GetFiles(Path.Combine(bin, "Skin"), "*", SearchOption.AllDirectories))
             {
                 string to = root + f.Substring(bin.Length);
@@ -29,7 +30,6 @@ namespace PK10.Tests
                 File.Copy(f, to);
             }
             Environment.CurrentDirectory = root;
-            AppDomain.CurrentDomain.ProcessExit += (o, e) => { try { Directory.Delete(root, true); } catch (IOException) { } };
             AppDomain.CurrentDomain.AssemblyResolve += (o, e) => e.Name.StartsWith("PresentationCore,") ? Wpf.Value : null;
         }
 
