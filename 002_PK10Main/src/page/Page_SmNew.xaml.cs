@@ -8,7 +8,6 @@
  * CreateChart, so CreateChart must run only after smlist holds at least one row.
  */
 using PK10.Main.enty;
-using PK10.Main.Model;
 using PK10.Main.Util;
 using System;
 using System.Collections.Generic;

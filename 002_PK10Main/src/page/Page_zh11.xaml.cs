@@ -13,8 +13,6 @@ using System.Windows.Documents;
 using PK10.Main.enty;
 using System.Windows.Media.Effects;
 using Visifire.Charts;
-using PK10.Main.framework;
-using PK10.Main.Model;
 using System.Windows.Ink;
 using pk10UI.Controls;
 using PK10.Main.Util;

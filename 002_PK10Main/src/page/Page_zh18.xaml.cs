@@ -23,10 +23,7 @@ using CefSharp;
 using CefSharp.Wpf;
 using PK10.Main.Util;
 using log4net;
-using PK10.UserA;
 using PK10.Main.enty;
-using PK10.Main.bean;
-using PK10.Main.template;
 using pk10UI.Controls;
 using System.Windows.Media.Effects;
 
@@ -343,9 +340,9 @@ namespace PK10.Main.page
                 n.Kjsj = ProcessZh.Formatstrout(ddp.Zjhm);
                 TextBlockTValue tbv = new TextBlockTValue();
 
-                TextBlockTValue tbv2 = new TextBlockTValue();
-                TextBlockTValue tbv3 = new TextBlockTValue();
-                TextBlockTValue tbv4 = new TextBlockTValue();
+                TextBlockTValue tbv2_1 = new TextBlockTValue();
+                TextBlockTValue tbv3_1 = new TextBlockTValue();
+                TextBlockTValue tbv4_1 = new TextBlockTValue();
 
                 // Zjhm is a comma-separated list of numbers, and each piece goes through
                 // int.Parse.
@@ -450,10 +447,10 @@ namespace PK10.Main.page
                     }
                     haoi2++;
                 }
-                tbv2.SetText(String.Join<int>(",", con11));
+                tbv2_1.SetText(String.Join<int>(",", con11));
 
-                tbv2.checkedText(txjh_str);
-                n.N10KD = tbv2;
+                tbv2_1.checkedText(txjh_str);
+                n.N10KD = tbv2_1;
 
 
                 //插入特码大小
@@ -499,9 +496,9 @@ namespace PK10.Main.page
                     }
                     haoi5++;
                 }
-                tbv3.SetText(String.Join<int>(",", con2));
-                tbv3.checkedText(txjh_str4);
-                n.Q2DS = tbv3;
+                tbv3_1.SetText(String.Join<int>(",", con2));
+                tbv3_1.checkedText(txjh_str4);
+                n.Q2DS = tbv3_1;
 
                 //插入特码单双
                 int txjh_str2 = 0;
@@ -543,9 +540,9 @@ namespace PK10.Main.page
                     }
                     haoi4++;
                 }
-                tbv4.SetText(String.Join<int>(",", con14));
-                tbv4.checkedText(txjh_str5);
-                n.Q2DanS = tbv4;
+                tbv4_1.SetText(String.Join<int>(",", con14));
+                tbv4_1.checkedText(txjh_str5);
+                n.Q2DanS = tbv4_1;
 
 
 

@@ -65,6 +65,10 @@ namespace PK10.Main.page
         /// header. load_data lowers it when column 1 is collapsed.
         /// </summary>
         int headxscolun = 3;
+        /// <summary>
+        /// Draw position the page analyses; Page_zh23 and Page_zh29 set their own.
+        /// </summary>
+        protected int ws = 5;
 
         public Page_zh25()
         {
@@ -103,9 +107,9 @@ namespace PK10.Main.page
                 zh12list.Clear();
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
-                // The arguments 5, 5 and both period settings go straight to the query. The result
+                // The position ws (twice) and both period settings go straight to the query. The result
                 // list is used in the order the query returns it.
-                Task<List<Pk10_Enty>> slowTask = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(5, 5, Yanchi_qs, Tongji_qs));
+                Task<List<Pk10_Enty>> slowTask = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(ws, ws, Yanchi_qs, Tongji_qs));
                 await slowTask;
                 List<Pk10_Enty> result = slowTask.Result;
                 // Builds all rows and statistics into zh12list away from the UI thread. The grid

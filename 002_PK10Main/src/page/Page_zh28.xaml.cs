@@ -15,11 +15,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using PK10.Main.enty;
-using PK10.Main.Controls;
 using PK10.Main.Util;
 using PK10.Main.page;
 using pk10UI;
-using pk10UI.publics;
 using pk10UI.Controls;
 using System.Data.SQLite;
 

@@ -262,8 +262,8 @@ namespace PK10.Main.page
                 zh12.Kjsj = ProcessZh.Formatstrout(pk10data.Zjhm);
                 TextBlockTValue zh6bcfb = new TextBlockTValue();
                 TextBlockTValue zh6bckd = new TextBlockTValue();
-                TextBlockTValue Carqs = new TextBlockTValue();
-                TextBlockTValue Carqds = new TextBlockTValue();
+                TextBlockTValue Carqs1 = new TextBlockTValue();
+                TextBlockTValue Carqds1 = new TextBlockTValue();
                 // Draw numbers come as a comma-separated string. int.Parse throws on any entry
                 // that is not an integer, which ends the whole pass.
                 var shuzi = pk10data.Zjhm.Split(',');
@@ -383,9 +383,9 @@ namespace PK10.Main.page
                         xls_qzs_lxl[i] = 0;
                     }
                 }
-                Carqs.SetText(string.Join(",", xls_qzs_bl));
-                Carqs.checkedText(Horsenum_num_daam);
-                zh12.Q2DS = Carqs;
+                Carqs1.SetText(string.Join(",", xls_qzs_bl));
+                Carqs1.checkedText(Horsenum_num_daam);
+                zh12.Q2DS = Carqs1;
 
 
 
@@ -422,9 +422,9 @@ namespace PK10.Main.page
                         xls_qzds_lxl[i] = 0;
                     }
                 }
-                Carqds.SetText(string.Join(",", xls_qzds_bl));
-                Carqds.checkedText(Horsenum_num_daams);
-                zh12.Q2DanS = Carqds;
+                Carqds1.SetText(string.Join(",", xls_qzds_bl));
+                Carqds1.checkedText(Horsenum_num_daams);
+                zh12.Q2DanS = Carqds1;
 
                 // Sum, last digit of the sum, maximum and minimum; for example, 3,8 gives 11, 1, 8
                 // and 3. Because the minimum starts at 10, it can report only values up to 10.
