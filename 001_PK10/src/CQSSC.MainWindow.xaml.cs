@@ -22,7 +22,7 @@ namespace PK10
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class MainWindow : DazzleWindow, IComponentConnector, IStyleConnector
+    public partial class MainWindow : DazzleWindow
     {
         /// <summary>
         /// Returns an ArrayList of string[6] rows: [0] start period, [1] period range, [2] number

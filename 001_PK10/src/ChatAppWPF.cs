@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using NetworkCommsDotNet;
+using NetworkCommsDotNet.Connections;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Text.RegularExpressions;

@@ -17,28 +17,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using DotNet.Utilities;
-using HZ.TelviVik.Leader.Modules;
 using Microsoft.Win32;
 using NetworkCommsDotNet;
 using NetworkCommsDotNet.Connections.TCP;
-using NetworkCommsDotNet.Tools;
 using NPOI.HSSF.UserModel;
-using Xceed.Wpf.DataGrid.Export;
-using PK10Loto;
 using WPF.DazzleUI2.Controls;
-using Boss.Models;
-using ProtoBuf;
-using ChartType = Visifire.Charts.ChartTypes;
-using ConnectionStatus = NetworkCommsDotNet.ConnectionStatus;
-using PacketType = PK10Loto.PacketType;
-using PacketTypes = NetworkCommsDotNet.PacketTypes;
 using VChart = Visifire.Charts.Chart;
-using References = HZ.TelviVik.Leader.Modules.References;
 using VDataPoint = Visifire.Charts.DataPoint;
 using VDataSeries = Visifire.Charts.DataSeries;
-using VLine = Visifire.Charts.Line;
-using VTextBlock = Visifire.Charts.TextBlock;
-using WriteLog = WPFTools.WriteLog;
 
 // ReSharper disable PossibleNullReferenceException
 namespace PK10 {

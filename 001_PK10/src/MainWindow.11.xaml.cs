@@ -16,7 +16,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Effects;
 
-using PK10.Functions;
 using DatabaseClient;
 using NPOI.HSSF.UserModel; //xls
 using NPOI.SS.UserModel;

@@ -22,7 +22,6 @@ using Visifire.Charts;
 using DotNet.Utilities;
 using NetworkCommsDotNet;
 using NetworkCommsDotNet.Connections;
-using NetworkCommsDotNet.Connections.UDP;
 using System.IO.Ports;
 using WPF.DazzleUI2.Controls;
 namespace PK10

@@ -9,8 +9,6 @@
  * report. The checkbox handlers reuse the same gates before calling the cloud send handlers.
  */
 using NetworkCommsDotNet.Connections;
-using NetworkCommsDotNet.Tools;
-using PK10Logic;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -60,16 +58,16 @@ namespace PK10
         public UserInfo uinfo;
 
         //QQ群发送服务器端监听配置
-        public QF_Conf QF_Conf = null;
+        public QF_Conf QF_Conf = new QF_Conf();
 
         //QQ 微信 软件 发布 对应
-        public Qun_Config Qun_Conf;
+        public Qun_Config Qun_Conf = new Qun_Config();
 
         //QQ 微信 软件 发布 对应
-        public WX_Config WX_Conf;
+        public WX_Config WX_Conf = new WX_Config();
 
         //QQ 微信 软件 发布 对应
-        public Soft_Config Soft_Conf;
+        public Soft_Config Soft_Conf = new Soft_Config();
 
         /// <summary>
         /// Holds one DataTable per plan tab, found by the tab header text; each table carries the

@@ -9,18 +9,13 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Xceed.Wpf.Toolkit;
 using Microsoft.Win32;
-using Microsoft.Windows.Controls;
 using WPF.DazzleUI2.Controls;
 using System.Windows.Threading;
 using System.Data;
-using BUS;
-using Model;
 using NetworkCommsDotNet;
 using NetworkCommsDotNet.Connections.TCP;
 using NetworkCommsDotNet.Connections;
-using NetworkCommsDotNet.DPSBase;
 using DotNet.Utilities;
-using DAL;
 namespace PK10
 {
     public partial class MainWindow : DazzleWindow

@@ -22,15 +22,11 @@ using System.Windows.Input;
 using System.Windows.Documents;
 using System.Windows.Threading;
 
-using Wpf.TabControl;
 using WPF.DazzleUI2.Controls;
 using Xceed.Wpf.Toolkit;
 using Xceed.Wpf.Toolkit.Primitives;
 using System.Runtime.InteropServices;
-using WPF.DazzleUI2.Controls.Themes;
 using Color = System.Windows.Media.Color;
-using ProtoBuf;
-using DPSBase;
 using DotNet.Utilities;
 using System.Windows.Interop;
 

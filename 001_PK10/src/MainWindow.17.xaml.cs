@@ -17,7 +17,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using WPF.DazzleUI2.Controls;
 using Visifire.Charts;
-using Wpf.TabControl;
 using System.Windows.Media.Animation;
 using TreeViewItem = System.Windows.Controls.TreeViewItem;
 using Label = System.Windows.Controls.Label;

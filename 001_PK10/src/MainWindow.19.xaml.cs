@@ -16,7 +16,7 @@ using System.Windows.Markup;
 using Visifire.Charts;
 namespace PK10
 { 
-    public partial class MainWindow : WPF.DazzleUI2.Controls.DazzleWindow,IComponentConnector, IStyleConnector
+    public partial class MainWindow : WPF.DazzleUI2.Controls.DazzleWindow
     {
         /// <summary>
         /// Handles the choice of one indicator; sender must be the clicked TreeViewItem, because

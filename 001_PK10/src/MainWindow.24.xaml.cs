@@ -20,7 +20,6 @@ using System.Windows.Markup;
 using System.Windows.Threading;
 
 using WPF.DazzleUI2.Controls;
-using PK10.Controls;
 
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -30,7 +29,7 @@ namespace PK10
     /// <summary>
     /// MainWindow.xaml 的交互逻辑
     /// </summary>
-    public partial class MainWindow : DazzleWindow, IComponentConnector, IStyleConnector
+    public partial class MainWindow : DazzleWindow
     {
         /// <summary>
         /// Applies up to six filters in sequence: tokens 0 to 4 against "冠军", "亚军", "季军", "第四名" and

@@ -19,15 +19,10 @@ using NPOI.SS.UserModel;
 using System.Windows.Threading;
 using System.Web;
 using DatabaseClient;
-using Device.UnManagedLibary;
-using HWPlatform.UI.Dialogs;
 using System.Windows.Controls.Primitives;
-using PK10.Model;
 using WPF.DazzleUI2.Controls;
 using NetworkCommsDotNet;
 using DotNet.Utilities;
-using HttpHelper;
-using HttpHelper.HtmlParser;
 
 namespace PK10
 {

@@ -22,7 +22,6 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using WPF.DazzleUI2.Controls;
 using Xceed.Wpf.Toolkit;
-using DTakes.Model;
 using WinInterop = System.Windows.Interop;
 
 namespace PK10

@@ -21,12 +21,12 @@ using DotNet.Utilities;
 using WPF.DazzleUI2.Controls;
 using NetworkCommsDotNet;
 using NetworkCommsDotNet.Connections;
-using NetworkCommsDotNet.Connections.UDP;
 
 using NPOI.HPSF;
 using NPOI.POIFS.FileSystem;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using Array = System.Array;
 
 namespace PK10
 {

@@ -37,30 +37,6 @@ namespace PK10
         /// </summary>
         private static String version = "1.4";
         /// <summary>
-        /// 当前用户信息结构体
-        /// </summary>
-        public UserInfo uinfo;
-        /// <summary>
-        /// 群发配置
-        /// </summary>
-        public QF_Conf QF_Conf;
-        /// <summary>
-        /// 微信发送属性
-        /// </summary>
-        public WX_Config WX_Conf;
-        /// <summary>
-        /// 发送配置
-        /// </summary>
-        public Soft_Config Soft_Conf;
-        /// <summary>
-        /// pk10数据
-        /// </summary>
-        public System.Data.DataTable pk10_datatable;           //开奖数据
-        /// <summary>
-        /// 云方案
-        /// </summary>
-        public System.Data.DataTable yun_plans_datatable;      //云方案
-        /// <summary>
         /// 自建方案
         /// </summary> 
         public System.Data.DataTable self_plans_datatable;     //自建方案
@@ -68,10 +44,6 @@ namespace PK10
         /// 选中的自建方案
         /// </summary>
         public String selectedselfplanname;
-        /// <summary>
-        /// 选中的云方案
-        /// </summary>
-        public String selectedyunplanname;
         /// <summary>
         /// 选中的综合方案 名称
         /// </summary>

@@ -95,6 +95,9 @@ namespace PK10
             return true;
         }
 
+        /// <summary>The 219 plan names in table order.</summary>
+        public static IEnumerable<string> Get_Plan_Names() { return byCName.Keys; }
+
         public static int Get_Plan_Seedsnum(string cname) { return byCName[cname].Seeds; }
 
         public static string Get_Plan_CName(string ename) { return byEName[ename].CName; }

@@ -26,7 +26,7 @@ using Xceed.Wpf.Toolkit;
 
 namespace PK10
 {
-    public partial class MainWindow : DazzleWindow, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : DazzleWindow
     {
         /// <summary>
         /// Returns an ArrayList of string[6] plan records in order of starting row. show_data must
