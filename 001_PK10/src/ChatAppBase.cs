@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using NetworkCommsDotNet;
 using NetworkCommsDotNet.Connections;
 using NetworkCommsDotNet.Connections.TCP;
@@ -52,8 +53,12 @@ namespace PK10
             }
             if (!isServer)
             {
-                try { ServerConnection(); }
-                catch (Exception) { }
+                // Connects in the background so that incoming messages arrive before the first send.
+                ThreadPool.QueueUserWorkItem(state =>
+                {
+                    try { ServerConnection(); }
+                    catch (Exception) { }
+                });
             }
         }
 

@@ -125,7 +125,7 @@ namespace PK10
         /// <summary>Shows a loading note until the start-up thread has shown the chosen plans (showplan clears it).</summary>
         private void Window_ContentRendered(object sender, EventArgs e)
         {
-            Player.Child = new TextBlock { Text = "正在载入数据……" };
+            if (timer == null) Player.Child = new TextBlock { Text = "正在载入数据……" };
         }
 
         /// <summary>Saves the selections to States.xml (read at the next start), marks the user off line and ends tray icon and chat.</summary>
@@ -189,7 +189,7 @@ namespace PK10
         private void TreeViewItem_Expand(object sender, MouseButtonEventArgs e)
         {
             TreeViewItem item = sender as TreeViewItem;
-            for (DependencyObject d = e.OriginalSource as DependencyObject; d != null && d != item; d = VisualTreeHelper.GetParent(d))
+            for (DependencyObject d = e.OriginalSource as Visual; d != null && d != item; d = VisualTreeHelper.GetParent(d))
                 if (d is ToggleButton) return;
             item.IsExpanded = !item.IsExpanded;
             e.Handled = true;
