@@ -32,7 +32,7 @@ namespace PK10
             List<int[]> draws = rows.Select(row => Enumerable.Range(1, 10).Select(b => Convert.ToInt32(row["ball_" + b].ToString())).ToArray()).ToList();
             int start = Math.Max(rows.Count - number, 0);
             bool fenwei = !name.EndsWith("综合分析");
-            List<object> items = new List<object>();
+            System.Collections.IList items = fenwei ? new List<FenWeiGridData>() : weizhi.Length == 1 ? (System.Collections.IList)new List<YixingGridData>() : new List<DuoWeiGridData>();
             if (fenwei)
             {
                 string[] blocks = { "yi", "er", "san", "si", "wu" };
