@@ -748,7 +748,7 @@ namespace PK10
             else
             {
                 // The own channel needs no account check, only the user level check above.
-                SoftselfsendButton_Click(null, null);
+                SoftsendButton_Click(null, null);
             }
         }
 

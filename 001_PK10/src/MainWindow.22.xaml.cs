@@ -52,7 +52,7 @@ namespace PK10
                 // the current play type is applied.
                 string type = (wanfa_comboBox.SelectedItem as ComboBoxItem).Content.ToString();//玩法类型
                                                                                               //读取方案列表
-                string fangan_xmlfile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\torsalin\\xspk10\\" + uinfo.username + "\\北京PK10\\Solutions.xml";
+                string fangan_xmlfile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\torsalin\\welnobex\\" + uinfo.username + "\\北京PK10\\Solutions.xml";
                 XmlDocument doc = new XmlDocument();
                 // With XmlResolver set to null, Load does not fetch external resources such as a
                 // DTD or external entities named in the file, so only the file's own content is

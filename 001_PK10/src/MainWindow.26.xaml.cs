@@ -4,10 +4,14 @@
  * creates the controls section by section: plan menu, cloud plans, composite analysis, hot/cold
  * and omission trees, indicator trees and chart, number filter, self-made plans, chat room, menus
  * and title bar. Small static factories each build one control and attach one handler. The tree
- * builders make groups whose leaves share a section handler. Every field stays null until
+ * builders make groups whose leaves share a section handler. It then names the tree nodes, fills
+ * the combo boxes and item templates, and places everything as the window's Content: title bar,
+ * menu and latest draw on top, one tab per area on the left. Every field stays null until
  * InitializeComponent has run, so no handler may touch them before then.
  */
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Net.Sockets;
 using System.Windows;
@@ -57,6 +61,18 @@ using Grid = System.Windows.Controls.Grid;
 using ScrollViewer = System.Windows.Controls.ScrollViewer;
 using ToggleButton = System.Windows.Controls.Primitives.ToggleButton;
 using Popup = System.Windows.Controls.Primitives.Popup;
+using PlacementMode = System.Windows.Controls.Primitives.PlacementMode;
+using Binding = System.Windows.Data.Binding;
+using RelativeSource = System.Windows.Data.RelativeSource;
+using SolidColorBrush = System.Windows.Media.SolidColorBrush;
+using Colors = System.Windows.Media.Colors;
+using Orientation = System.Windows.Controls.Orientation;
+using HorizontalAlignment = System.Windows.HorizontalAlignment;
+using VerticalAlignment = System.Windows.VerticalAlignment;
+using TreeView = System.Windows.Controls.TreeView;
+using Menu = System.Windows.Controls.Menu;
+using TabControl = System.Windows.Controls.TabControl;
+using Image = System.Windows.Controls.Image;
 
 namespace PK10
 {
@@ -114,7 +130,7 @@ namespace PK10
         internal ToggleButton exsum3, exsum4, exsum5, exsum6, exsum7, exsum8, exsum9, exsum10, exsum11, exsum12, exsum13, exsum14,
             exsum15, exsum16, exsum17, exsum18, exsum19;
         /// <summary>
-        /// These panels are created empty here and get no children in this method.
+        /// Each panel holds one condition row: its check box, its type box and its number toggles.
         /// </summary>
         internal StackPanel guanjun_StackPanel, yajun_StackPanel, jijun_StackPanel, disiming_StackPanel, diwuming_StackPanel;
         internal StackPanel wxsum_StackPanel, sxsum_StackPanel, ssxsum_StackPanel, exsum_StackPanel;
@@ -146,17 +162,11 @@ namespace PK10
         /// </summary>
         private TreeViewItem zhibiaotongjingTreeItem;
         private TreeViewItem zhibiaozoushiTreeItem;
-        /// <summary>
-        /// Keeps the controls that have no field of their own, such as buttons, menu items, the
-        /// close and minimize buttons and a text block, so the window still holds a reference to
-        /// them and their handlers.
-        /// </summary>
-        private readonly List<FrameworkElement> layoutElements = new List<FrameworkElement>();
+        /// <summary>The labels of the buttons in each "set" and each "send" dropdown, in handler order.</summary>
+        private static readonly string[] SetLabels = { "群发设置", "QQ设置", "微信设置", "聊天室设置" }, SendLabels = { "QQ发送", "微信发送", "聊天室发送" };
 
         /// <summary>
-        /// Calling this a second time would build fresh controls, attach handlers again and append
-        /// duplicates to layoutElements. The qunMenu sub-items are not added to layoutElements;
-        /// they are reachable only through qunMenu.Items.
+        /// Calling this a second time would build fresh controls and attach handlers again.
         /// </summary>
         public void InitializeComponent()
         {
@@ -170,41 +180,40 @@ namespace PK10
             xinshijian = new Label();
             scrollingTextControl = new MarqueeControl();
 
-            var showdataText = new TextBlock();
+            var showdataText = new TextBlock { Text = "开奖数据", VerticalAlignment = VerticalAlignment.Center };
             showdataText.MouseEnter += url_MouseEnter;
             showdataText.MouseLeave += url_MouseLeave;
             showdataText.MouseLeftButtonDown += showdata_MouseLeftButtonDown;
-            layoutElements.Add(showdataText);
 
             // 计划菜单
             jihuaTreeItems = CreateTreeGroups(TreeViewItem_MouseLeftButtonUp, 20, 10, 10, 10, 8, 8, 8, 16, 3, 16, 16, 5, 12, 10, 20, 10, 10, 8, 16, 3);
-            layoutElements.Add(CreateButton(gsSearchButton_Click));
+            var gsSearchButton = CreateButton(gsSearchButton_Click, "公式搜索");
 
             qqsend_checkBox = CreateToggle(qqsendCheckBox_Checked, null);
             wxsend_checkBox = CreateToggle(wxsendcheckBox_Checked, null);
             softsend_checkBox = CreateToggle(softsendcheckBox_Checked, null);
-            set_dropdownButton = CreateDropDown(QFSetButton_Click, QQSetButton_Click, WXSetButton_Click, softSetButton_Click);
-            send_dropdownButton = CreateDropDown(QQsendButton_Click, WXsendButton_Click, SoftsendButton_Click);
+            set_dropdownButton = CreateDropDown("设置", SetLabels, QFSetButton_Click, QQSetButton_Click, WXSetButton_Click, softSetButton_Click);
+            send_dropdownButton = CreateDropDown("发送", SendLabels, QQsendButton_Click, WXsendButton_Click, SoftsendButton_Click);
 
             jiHuaTabControl = new Wpf.Controls.TabControl();
             jiHuaTabControl.TabItemClosed += jiHuaTabControl_TabRemoved;
 
             // 云计划
             yunplans_listBox = new ListBox();
-            layoutElements.Add(CreateButton(refresh_yun_Button_Click));
-            layoutElements.Add(CreateButton(tongjiButton_Click));
+            var refreshYunButton = CreateButton(refresh_yun_Button_Click, "刷新");
+            var tongjiButton = CreateButton(tongjiButton_Click, "统计");
             qqyunsend_checkBox = CreateToggle(qqyunsendcheckBox_Checked, null);
             wxyunsend_checkBox = CreateToggle(wxyunsendcheckBox_Checked, null);
             softyunsend_checkBox = CreateToggle(softyunsendcheckBox_Checked, null);
-            yunset_dropdownButton = CreateDropDown(QFSetButton_Click, QQSetButton_Click, WXSetButton_Click, softSetButton_Click);
-            yunsend_dropdownButton = CreateDropDown(QQyunsendButton_Click, WXyunsendButton_Click, SoftyunsendButton_Click);
+            yunset_dropdownButton = CreateDropDown("设置", SetLabels, QFSetButton_Click, QQSetButton_Click, WXSetButton_Click, softSetButton_Click);
+            yunsend_dropdownButton = CreateDropDown("发送", SendLabels, QQyunsendButton_Click, WXyunsendButton_Click, SoftyunsendButton_Click);
             yunplan_textBlock = new RichTextBox();
 
             // 综合分析
             zhonghefenxiTreeItems = CreateTreeGroups(Zhonghefenxi, 10, 8, 2);
             zhfenxiname_TextBlock = new TextBlock();
             zonghefxnum_comboBox = CreateComboBox(zonghefxnum_comboBox_SelectionChanged);
-            layoutElements.Add(CreateButton(exportButton_Click));
+            var exportButton = CreateButton(exportButton_Click, "导出Excel");
             yiweizhfx_dataGrid = new DataGrid();
             duoweizhfx_dataGrid = new DataGrid();
             fenweizhfx_dataGrid = new DataGrid();
@@ -221,7 +230,7 @@ namespace PK10
             fxD_comboBox = new ComboBox();
             fxR_comboBox = CreateComboBox(tongjifx_comboBox_SelectionChanged);
             fxTheme_comboBox = new ComboBox();
-            layoutElements.Add(CreateButton(saveButton_Click));
+            var saveButton = CreateButton(saveButton_Click, "保存图片");
             LayoutRoot = new Grid();
             chart = new Visifire.Charts.Chart();
             LayoutRoot.Children.Add(chart);
@@ -232,11 +241,11 @@ namespace PK10
             var deleteWanfaItem = new ComboBoxItem();
             deleteWanfaItem.MouseDoubleClick += delete_wanfa;
             searchname_comboBox.Items.Add(deleteWanfaItem);
-            layoutElements.Add(CreateButton(savesearchButton_Click));
-            layoutElements.Add(CreateButton(excutesearchButton_Click));
-            clearsearchButton = CreateButton(clearsearchButton_Click);
-            layoutElements.Add(CreateButton(dadisearchButton_Click));
-            layoutElements.Add(CreateButton(exportsearchButton_Click));
+            var savesearchButton = CreateButton(savesearchButton_Click, "保存方案");
+            var excutesearchButton = CreateButton(excutesearchButton_Click, "缩水");
+            clearsearchButton = CreateButton(clearsearchButton_Click, "清空");
+            var dadisearchButton = CreateButton(dadisearchButton_Click, "大底");
+            var exportsearchButton = CreateButton(exportsearchButton_Click, "导出");
 
             danmaCheckBox = CreateCheckBox(danmaCheckBox_checked, danmaCheckBox_unchecked);
             danma1 = CreateToggle(danma_checked, danma_unchecked);
@@ -452,22 +461,22 @@ namespace PK10
 
             searchresultnum = new Label();
             searchresultListBox = new ListBox();
-            copyButton = CreateButton(copyButton_Click);
-            copyPopup = new Popup { Child = copyButton };
+            copyButton = CreateButton(copyButton_Click, "复制全部");
+            copyPopup = new Popup { Child = copyButton, Placement = PlacementMode.MousePoint, StaysOpen = false };
 
             // 自建计划
             selftabitem = new DazzleTabItem();
             selfplans_listBox = new ListBox();
-            deleteButton = CreateButton(deleteButton_Click);
-            deletePopup = new Popup { Child = deleteButton };
-            layoutElements.Add(CreateButton(refresh_self_Button_Click));
-            selfplancreateButton = CreateButton(selfplancreate_Button_Click);
-            layoutElements.Add(CreateButton(selftongjiButton_Click));
+            deleteButton = CreateButton(deleteButton_Click, "删除计划");
+            deletePopup = new Popup { Child = deleteButton, Placement = PlacementMode.MousePoint, StaysOpen = false };
+            var refreshSelfButton = CreateButton(refresh_self_Button_Click, "刷新");
+            selfplancreateButton = CreateButton(selfplancreate_Button_Click, "创建");
+            var selftongjiButton = CreateButton(selftongjiButton_Click, "统计");
             qqselfsend_CheckBox = CreateToggle(QQselfsend_Checked, null);
             wxselfsend_checkBox = CreateToggle(wxselfsend_Checked, null);
             softselfsend_checkBox = CreateToggle(softselfsend_Checked, null);
-            selfset_dropdownButton = CreateDropDown(QFSetButton_Click, QQSetButton_Click, WXSetButton_Click, softSetButton_Click);
-            selfsend_dropdownButton = CreateDropDown(QQselfsendButton_Click, WXselfsendButton_Click, SoftselfsendButton_Click);
+            selfset_dropdownButton = CreateDropDown("设置", SetLabels, QFSetButton_Click, QQSetButton_Click, WXSetButton_Click, softSetButton_Click);
+            selfsend_dropdownButton = CreateDropDown("发送", SendLabels, QQselfsendButton_Click, WXselfsendButton_Click, SoftselfsendButton_Click);
             selfplan_textBlock = new RichTextBox();
 
             // 聊天室
@@ -482,51 +491,184 @@ namespace PK10
             Btn_Face = CreateToggle(ToggleBtn_Checked, ToggleBtn_UnChecked);
             listboxGif = new ListBox();
             listboxGif.SelectionChanged += listboxGif_SelectionChanged;
-            Pop_Face = new Popup { Child = listboxGif };
-            sendMessageButton = CreateButton(sendMessageButton_Click);
+            Pop_Face = new Popup { Child = listboxGif, PlacementTarget = Btn_Face, Placement = PlacementMode.Top };
+            sendMessageButton = CreateButton(sendMessageButton_Click, "发送");
             messageText = new RichTextBox();
             messageText.KeyDown += messageText_KeyDown;
             liaotian_Ads = new TextBox();
             member_search_TextBox = new WatermarkTextBox();
             member_search_TextBox.PreviewKeyUp += member_search_TextBox_KeyDown;
-            member_search_Button = CreateButton(member_search_Button_Click);
+            member_search_Button = CreateButton(member_search_Button_Click, "搜索");
             memberListBox = new ListBox();
 
             // 菜单
-            layoutElements.Add(CreateMenuItem(kaijiangdataMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(checkdataMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(userinfoMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(pwdupdateMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(userlogoutMenuItem_Click));
-            qunMenu = new MenuItem();
-            qunMenu.Items.Add(CreateMenuItem(quninfoMenuItem_Click));
-            qunMenu.Items.Add(CreateMenuItem(qunadsMenuItem_Click));
-            qunMenu.Items.Add(CreateMenuItem(qunmembersMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(setMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(resetMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(notepadMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(caculatorMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(websiteMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(tutorialMenuItem_Click));
-            layoutElements.Add(CreateMenuItem(aboutusMenuItem_Click));
+            var menu = new Menu();
+            menu.Items.Add(CreateMenu("数据", CreateMenuItem(kaijiangdataMenuItem_Click, "开奖数据"), CreateMenuItem(checkdataMenuItem_Click, "全盘数据")));
+            menu.Items.Add(CreateMenu("用户", CreateMenuItem(userinfoMenuItem_Click, "用户信息"), CreateMenuItem(pwdupdateMenuItem_Click, "修改密码"),
+                CreateMenuItem(userlogoutMenuItem_Click, "退出登录")));
+            qunMenu = CreateMenu("群管理", CreateMenuItem(quninfoMenuItem_Click, "群信息"), CreateMenuItem(qunadsMenuItem_Click, "群广告"),
+                CreateMenuItem(qunmembersMenuItem_Click, "群成员"));
+            menu.Items.Add(qunMenu);
+            menu.Items.Add(CreateMenu("设置", CreateMenuItem(setMenuItem_Click, "软件设置"), CreateMenuItem(resetMenuItem_Click, "重置用户设置")));
+            menu.Items.Add(CreateMenu("工具", CreateMenuItem(notepadMenuItem_Click, "记事本"), CreateMenuItem(caculatorMenuItem_Click, "计算器")));
+            menu.Items.Add(CreateMenu("帮助", CreateMenuItem(websiteMenuItem_Click, "官方网站"), CreateMenuItem(tutorialMenuItem_Click, "使用教程"),
+                CreateMenuItem(aboutusMenuItem_Click, "关于我们")));
 
-            title = new Label();
-            var closeButton = new DazzleButton();
+            title = new Label { Content = "北京PK10 v" + version, FontWeight = FontWeights.Bold };
+            var closeButton = new DazzleButton { Content = "×", Width = 30 };
             closeButton.Click += CloseButton_Click;
-            layoutElements.Add(closeButton);
-            var minimizedButton = new DazzleButton();
+            var minimizedButton = new DazzleButton { Content = "—", Width = 30 };
             minimizedButton.Click += MinimizedButton_Click;
-            layoutElements.Add(minimizedButton);
             Player = new VisualWrapper();
+
+            // 树的节点名即各处理方法按名字分派的计划名和分析名
+            string[] ranks = { "冠军", "亚军", "季军", "第四名", "第五名", "第六名", "第七名", "第八名", "第九名", "第十名" };
+            string[] groups = { "前二", "前三", "前四", "前五", "后二", "后三", "后四", "后五" };
+            Func<IEnumerable<string>, string, IEnumerable<string>> suffixed = (names, suffix) => names.Select(n => n + suffix);
+            // PK10Helper's table order, with the three 普选 plans moved to the group of three after 不定位
+            List<string> plans = PK10Helper.Get_Plan_Names().ToList();
+            plans.InsertRange(90, plans.GetRange(216, 3));
+            plans.RemoveRange(219, 3);
+            SetHeaders(jihuaTreeItems, plans, "定码杀码", "大小", "单双", "质合", "直选", "组选", "单式", "不定位", "普选", "和值", "和尾",
+                "龙虎", "形态", "012路", "余数", "振幅", "号车名次", "跨度", "最大最小值", "差值");
+            SetHeaders(zhonghefenxiTreeItems, suffixed(ranks.Concat(groups), "综合分析").Concat(new[] { "前五名分位走势图", "后五名分位走势图" }),
+                "单位分析", "多位分析", "分位走势");
+            SetHeaders(lengrefenxiTreeItems, suffixed(ranks, "冷热分析"), "冷热分析");
+            SetHeaders(yiloufenxiTreeItems, suffixed(ranks, "遗漏分析"), "遗漏分析");
+            // The indicators in update_tongjifenxi's order, named there with 统计 or 走势 appended
+            List<string> indicators = ranks.Concat(new[] { "大小", "单双", "质合" }.SelectMany(s => suffixed(ranks, s))).Concat(suffixed(ranks.Take(5), "龙虎"))
+                .Concat(suffixed(groups, "和值")).Concat(suffixed(groups, "和尾"))
+                .Concat(new[] { "前二", "前三", "后二", "后三" }.SelectMany(g => new[] { g + "大小", g + "单双", g + "质合" }))
+                .Concat(new[] { "012路", "除4余数", "除5余数", "振幅" }.SelectMany(s => suffixed(ranks, s)))
+                .Concat(Enumerable.Range(1, 10).Select(i => i.ToString("00") + "号车名次"))
+                .Concat(new[] { "跨度", "最大值", "最小值" }.SelectMany(s => suffixed(groups, s))).ToList();
+            string[] indicatorGroups = { "号码", "大小", "单双", "质合", "龙虎", "和值", "和尾", "形态", "012路", "余数", "振幅", "号车名次", "跨度", "最大最小值" };
+            zhibiaotongjingTreeItem.Header = "指标统计";
+            SetHeaders(zhibiaotongjingTreeItem.Items.Cast<TreeViewItem>(), suffixed(indicators, "统计"), indicatorGroups);
+            zhibiaozoushiTreeItem.Header = "指标走势";
+            SetHeaders(zhibiaozoushiTreeItem.Items.Cast<TreeViewItem>(), suffixed(indicators, "走势"), indicatorGroups);
+
+            // 下拉框: 期数在Tag里, 图形在Tag里 ("Column" 柱状, 其余饼状), 玩法和方案按Content比较
+            foreach (ComboBox count in new[] { zonghefxnum_comboBox, tongjifxnum_comboBox })
+            {
+                foreach (int n in new[] { 30, 50, 100, 200, 500 }) count.Items.Add(new ComboBoxItem { Content = "近" + n + "期", Tag = n.ToString() });
+                count.SelectedIndex = 0;
+            }
+            fxR_comboBox.Items.Add(new ComboBoxItem { Content = "柱状图", Tag = "Column" });
+            fxR_comboBox.Items.Add(new ComboBoxItem { Content = "饼状图", Tag = "Pie" });
+            fxR_comboBox.SelectedIndex = 0;
+            foreach (string wanfa in new[] { "五星缩水", "四星缩水", "三星缩水", "二星缩水" }) wanfa_comboBox.Items.Add(new ComboBoxItem { Content = wanfa });
+            wanfa_comboBox.SelectedIndex = 0;
+            deleteWanfaItem.Content = "默认方案";
+            deleteWanfaItem.Foreground = new SolidColorBrush(Colors.DarkGreen);
+            deleteWanfaItem.ToolTip = "鼠标右键双击删除";
+            searchname_comboBox.SelectedIndex = 0;
+
+            // 列表: 云/自建计划名是Label (点击处理方法读它的Content), 成员显示头像和名字
+            yunplans_listBox.ItemTemplate = NameTemplate(TextBlock_MouseLeftButtonUp, null);
+            selfplans_listBox.ItemTemplate = NameTemplate(selfplan_TextBlock_MouseLeftButtonUp, selfplan_TextBlock_MouseRightButtonDown);
+            searchresultListBox.MouseRightButtonUp += copyresult;
+            listboxGif.DisplayMemberPath = "gifTip";
+            var member = new FrameworkElementFactory(typeof(StackPanel));
+            member.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            var memberImage = new FrameworkElementFactory(typeof(Image));
+            memberImage.SetValue(FrameworkElement.WidthProperty, 20.0);
+            memberImage.SetBinding(Image.SourceProperty, new Binding("imageSource"));
+            var memberName = new FrameworkElementFactory(typeof(TextBlock));
+            memberName.SetBinding(TextBlock.TextProperty, new Binding("memberName"));
+            member.AppendChild(memberImage);
+            member.AppendChild(memberName);
+            memberListBox.ItemTemplate = new DataTemplate { VisualTree = member };
+
+            // 缩水条件: 五星缩水时三星、四星、二星和值隐藏 (同wanfa_comboBox_SelectionChanged)
+            var filter = new StackPanel();
+            filter.Children.Add(Bar(Text("玩法"), wanfa_comboBox, Text("方案"), searchname_comboBox, savesearchButton, excutesearchButton, clearsearchButton, dadisearchButton, exportsearchButton));
+            filter.Children.Add(ConditionRow(new StackPanel(), danmaCheckBox, "胆码", null, 1, danma1, danma2, danma3, danma4, danma5, danma6, danma7, danma8, danma9, danma10));
+            filter.Children.Add(ConditionRow(new StackPanel(), tuomaCheckBox, "拖码", null, 1, touma1, touma2, touma3, touma4, touma5, touma6, touma7, touma8, touma9, touma10));
+            filter.Children.Add(ConditionRow(new StackPanel(), paichuCheckBox, "排除", null, 1, paichu1, paichu2, paichu3, paichu4, paichu5, paichu6, paichu7, paichu8, paichu9, paichu10));
+            filter.Children.Add(ConditionRow(guanjun_StackPanel, n1CheckBox, "冠军", n1type, 1, guanjun1, guanjun2, guanjun3, guanjun4, guanjun5, guanjun6, guanjun7, guanjun8, guanjun9, guanjun10));
+            filter.Children.Add(ConditionRow(yajun_StackPanel, n2CheckBox, "亚军", n2type, 1, yajun1, yajun2, yajun3, yajun4, yajun5, yajun6, yajun7, yajun8, yajun9, yajun10));
+            filter.Children.Add(ConditionRow(jijun_StackPanel, n3CheckBox, "季军", n3type, 1, jijun1, jijun2, jijun3, jijun4, jijun5, jijun6, jijun7, jijun8, jijun9, jijun10));
+            filter.Children.Add(ConditionRow(disiming_StackPanel, n4CheckBox, "第四名", n4type, 1, disiming1, disiming2, disiming3, disiming4, disiming5, disiming6, disiming7, disiming8, disiming9, disiming10));
+            filter.Children.Add(ConditionRow(diwuming_StackPanel, n5CheckBox, "第五名", n5type, 1, diwuming1, diwuming2, diwuming3, diwuming4, diwuming5, diwuming6, diwuming7, diwuming8, diwuming9, diwuming10));
+            filter.Children.Add(ConditionRow(wxsum_StackPanel, wxsumCheckBox, "五星和值", wxsumtype, 15, wxsum15, wxsum16, wxsum17, wxsum18, wxsum19, wxsum20, wxsum21, wxsum22, wxsum23,
+                wxsum24, wxsum25, wxsum26, wxsum27, wxsum28, wxsum29, wxsum30, wxsum31, wxsum32, wxsum33, wxsum34, wxsum35, wxsum36, wxsum37, wxsum38, wxsum39, wxsum40));
+            filter.Children.Add(ConditionRow(sxsum_StackPanel, sxsumCheckBox, "四星和值", sxsumtype, 10, sxsum10, sxsum11, sxsum12, sxsum13, sxsum14, sxsum15, sxsum16, sxsum17, sxsum18,
+                sxsum19, sxsum20, sxsum21, sxsum22, sxsum23, sxsum24, sxsum25, sxsum26, sxsum27, sxsum28, sxsum29, sxsum30, sxsum31, sxsum32, sxsum33, sxsum34));
+            filter.Children.Add(ConditionRow(ssxsum_StackPanel, ssxsumCheckBox, "三星和值", ssxsumtype, 6, ssxsum6, ssxsum7, ssxsum8, ssxsum9, ssxsum10, ssxsum11, ssxsum12, ssxsum13,
+                ssxsum14, ssxsum15, ssxsum16, ssxsum17, ssxsum18, ssxsum19, ssxsum20, ssxsum21, ssxsum22, ssxsum23, ssxsum24, ssxsum25, ssxsum26, ssxsum27));
+            filter.Children.Add(ConditionRow(exsum_StackPanel, exsumCheckBox, "二星和值", exsumtype, 3, exsum3, exsum4, exsum5, exsum6, exsum7, exsum8, exsum9, exsum10, exsum11,
+                exsum12, exsum13, exsum14, exsum15, exsum16, exsum17, exsum18, exsum19));
+            foreach (StackPanel hidden in new[] { sxsum_StackPanel, ssxsum_StackPanel, exsum_StackPanel })
+            {
+                hidden.Visibility = Visibility.Hidden;
+                hidden.Height = 0;
+            }
+
+            // 布局: 标题栏、菜单、最新开奖, 左边一栏一区
+            foreach (RichTextBox box in new[] { yunplan_textBlock, selfplan_textBlock })
+            {
+                box.IsReadOnly = true;
+                box.HorizontalAlignment = HorizontalAlignment.Left;
+                box.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
+            }
+            chatBox.IsReadOnly = true;
+            yunplans_listBox.Width = selfplans_listBox.Width = 200;
+            foreach (DataGrid grid in new[] { yiweizhfx_dataGrid, duoweizhfx_dataGrid, fenweizhfx_dataGrid })
+            {
+                grid.IsReadOnly = true;
+                grid.SetBinding(VisibilityProperty, new Binding("HasItems") { RelativeSource = RelativeSource.Self, Converter = new BooleanToVisibilityConverter() });
+            }
+            var analysisGrids = new Grid();
+            analysisGrids.Children.Add(yiweizhfx_dataGrid);
+            analysisGrids.Children.Add(duoweizhfx_dataGrid);
+            analysisGrids.Children.Add(fenweizhfx_dataGrid);
+            scrollingTextControl.Width = 500;
+            liaotian_Ads.IsReadOnly = true;
+            liaotian_Ads.TextWrapping = TextWrapping.Wrap;
+            liaotian_Ads.Height = 60;
+            messageText.Height = 80;
+            member_search_TextBox.Watermark = "搜索成员";
+            member_search_TextBox.Width = 120;
+            fontButton.Content = "字体";
+            colorButton.Content = "颜色";
+            fontpicker.Width = 120;
+            foreach (var tool in new FrameworkElement[] { fontButton, fontpicker, colorButton, colorpicker, With(Btn_Face, "表情") }) toolBar.Items.Add(tool);
+            var memberPanel = Docked(memberListBox, (Dock.Top, Bar(member_search_TextBox, member_search_Button)));
+            memberPanel.Width = 200;
+            var inputPanel = Docked(messageText, (Dock.Top, toolBar), (Dock.Right, sendMessageButton));
+
+            var areas = new TabControl { TabStripPlacement = Dock.Left };
+            areas.Items.Add(Tab(new DazzleTabItem(), "计划菜单", Docked(Docked(jiHuaTabControl, (Dock.Top, Bar(gsSearchButton, With(qqsend_checkBox, "QQ群发"),
+                With(wxsend_checkBox, "微信群发"), With(softsend_checkBox, "聊天室群发"), set_dropdownButton, send_dropdownButton))), (Dock.Left, Tree(jihuaTreeItems)))));
+            areas.Items.Add(Tab(new DazzleTabItem(), "云计划", Docked(Docked(yunplan_textBlock, (Dock.Top, Bar(With(qqyunsend_checkBox, "QQ群发"), With(wxyunsend_checkBox, "微信群发"),
+                With(softyunsend_checkBox, "聊天室群发"), yunset_dropdownButton, yunsend_dropdownButton))), (Dock.Left, Docked(yunplans_listBox, (Dock.Top, Bar(refreshYunButton, tongjiButton)))))));
+            areas.Items.Add(Tab(selftabitem, "自建计划", Docked(Docked(selfplan_textBlock, (Dock.Top, Bar(With(qqselfsend_CheckBox, "QQ群发"), With(wxselfsend_checkBox, "微信群发"),
+                With(softselfsend_checkBox, "聊天室群发"), selfset_dropdownButton, selfsend_dropdownButton))),
+                (Dock.Left, Docked(selfplans_listBox, (Dock.Top, Bar(refreshSelfButton, selfplancreateButton, selftongjiButton)))))));
+            areas.Items.Add(Tab(new DazzleTabItem(), "综合分析", Docked(Docked(analysisGrids, (Dock.Top, Bar(zhfenxiname_TextBlock, Text("期数"), zonghefxnum_comboBox, exportButton))),
+                (Dock.Left, Tree(zhonghefenxiTreeItems)))));
+            areas.Items.Add(Tab(new DazzleTabItem(), "统计分析", Docked(Docked(LayoutRoot, (Dock.Top, Bar(Text("期数"), tongjifxnum_comboBox, Text("图形"), fxR_comboBox, saveButton))),
+                (Dock.Left, Tree(lengrefenxiTreeItems.Concat(yiloufenxiTreeItems).Concat(new[] { zhibiaotongjingTreeItem, zhibiaozoushiTreeItem }))))));
+            areas.Items.Add(Tab(new DazzleTabItem(), "缩水", Docked(Docked(searchresultListBox, (Dock.Top, searchresultnum)),
+                (Dock.Left, new ScrollViewer { Content = filter, Width = 640, VerticalScrollBarVisibility = ScrollBarVisibility.Auto }))));
+            areas.Items.Add(Tab(liaotabitem, "聊天室", Docked(scroller, (Dock.Right, memberPanel), (Dock.Top, liaotian_Ads), (Dock.Bottom, inputPanel))));
+
+            Title = "北京PK10";
+            Width = 1280;
+            Height = 800;
+            WindowStartupLocation = WindowStartupLocation.CenterScreen;
+            Content = Docked(areas, (Dock.Top, Docked(title, (Dock.Right, Bar(minimizedButton, closeButton)))), (Dock.Top, menu),
+                (Dock.Top, Bar(Text("最新期号："), xinqihao, Text("开奖号码："), xinhaoma, Text("开奖时间："), xinshijian, showdataText, scrollingTextControl)),
+                (Dock.Bottom, Player));
         }
 
         /// <summary>
-        /// Returns a new button with onClick attached to Click; the caller decides whether to keep
-        /// it in a field or in layoutElements.
+        /// Returns a new button showing content, with onClick attached to Click.
         /// </summary>
-        private static Button CreateButton(RoutedEventHandler onClick)
+        private static Button CreateButton(RoutedEventHandler onClick, object content)
         {
-            var button = new Button();
+            var button = new Button { Content = content, Margin = new Thickness(2), Padding = new Thickness(6, 1, 6, 1) };
             button.Click += onClick;
             return button;
         }
@@ -534,9 +676,9 @@ namespace PK10
         /// <summary>
         /// Same pattern as CreateButton, for menu items.
         /// </summary>
-        private static MenuItem CreateMenuItem(RoutedEventHandler onClick)
+        private static MenuItem CreateMenuItem(RoutedEventHandler onClick, object header)
         {
-            var item = new MenuItem();
+            var item = new MenuItem { Header = header };
             item.Click += onClick;
             return item;
         }
@@ -573,15 +715,15 @@ namespace PK10
         }
 
         /// <summary>
-        /// Makes one button per handler, in argument order, and stacks them vertically as the
-        /// dropdown's content. Passing no handlers gives an empty panel.
+        /// Makes one button per handler, in argument order and labelled from labels, and stacks
+        /// them vertically as the dropdown's content. Passing no handlers gives an empty panel.
         /// </summary>
-        private static DropDownButton CreateDropDown(params RoutedEventHandler[] clickHandlers)
+        private static DropDownButton CreateDropDown(object header, string[] labels, params RoutedEventHandler[] clickHandlers)
         {
             var content = new StackPanel();
-            foreach (var handler in clickHandlers)
-                content.Children.Add(CreateButton(handler));
-            return new DropDownButton { DropDownContent = content };
+            for (int i = 0; i < clickHandlers.Length; i++)
+                content.Children.Add(CreateButton(clickHandlers[i], labels[i]));
+            return new DropDownButton { Content = header, DropDownContent = content, Margin = new Thickness(2) };
         }
 
         /// <summary>
@@ -625,6 +767,126 @@ namespace PK10
             foreach (var group in CreateTreeGroups(itemHandler, itemCounts))
                 root.Items.Add(group);
             return root;
+        }
+
+        private static MenuItem CreateMenu(object header, params MenuItem[] items)
+        {
+            var menu = new MenuItem { Header = header };
+            foreach (var item in items)
+                menu.Items.Add(item);
+            return menu;
+        }
+
+        /// <summary>
+        /// Names the groups in order from headers and their leaves, group after group, from leaves.
+        /// </summary>
+        private static void SetHeaders(IEnumerable<TreeViewItem> groups, IEnumerable<string> leaves, params string[] headers)
+        {
+            IEnumerator<string> names = leaves.GetEnumerator();
+            int g = 0;
+            foreach (TreeViewItem group in groups)
+            {
+                group.Header = headers[g++];
+                foreach (TreeViewItem leaf in group.Items)
+                    leaf.Header = names.MoveNext() ? names.Current : null;
+            }
+        }
+
+        /// <summary>
+        /// An item template showing the item's Name in a Label, which gets the click handlers (a
+        /// null onRightDown attaches none).
+        /// </summary>
+        private static DataTemplate NameTemplate(MouseButtonEventHandler onLeftUp, MouseButtonEventHandler onRightDown)
+        {
+            var label = new FrameworkElementFactory(typeof(Label));
+            label.SetBinding(ContentControl.ContentProperty, new Binding("Name"));
+            label.AddHandler(MouseLeftButtonUpEvent, onLeftUp);
+            if (onRightDown != null)
+                label.AddHandler(MouseRightButtonDownEvent, onRightDown);
+            return new DataTemplate { VisualTree = label };
+        }
+
+        /// <summary>
+        /// Fills row with a condition: its check box (checked, as after clearing), its type box
+        /// (定码/杀码, when it has one) and its number toggles, numbered from first on (01..10 for
+        /// the numbers, plain for the sums).
+        /// </summary>
+        private static StackPanel ConditionRow(StackPanel row, CheckBox check, string name, ComboBox type, int first, params ToggleButton[] toggles)
+        {
+            row.Orientation = Orientation.Horizontal;
+            row.Margin = new Thickness(0, 4, 0, 0);
+            check.Content = name;
+            check.Width = 80;
+            check.IsChecked = true;
+            row.Children.Add(check);
+            if (type != null)
+            {
+                type.Items.Add(new ComboBoxItem { Content = "定码" });
+                type.Items.Add(new ComboBoxItem { Content = "杀码" });
+                type.SelectedIndex = 0;
+                type.Width = 60;
+                row.Children.Add(type);
+            }
+            var numbers = new WrapPanel { Width = 460 };
+            for (int i = 0; i < toggles.Length; i++)
+            {
+                toggles[i].Content = (first + i).ToString(first == 1 ? "00" : "0");
+                toggles[i].Width = 32;
+                numbers.Children.Add(toggles[i]);
+            }
+            row.Children.Add(numbers);
+            return row;
+        }
+
+        private static StackPanel Bar(params UIElement[] items)
+        {
+            var bar = new StackPanel { Orientation = Orientation.Horizontal };
+            foreach (var item in items)
+                bar.Children.Add(item);
+            return bar;
+        }
+
+        private static Label Text(string text)
+        {
+            return new Label { Content = text, VerticalAlignment = VerticalAlignment.Center };
+        }
+
+        private static T With<T>(T control, object content) where T : ContentControl
+        {
+            control.Content = content;
+            control.Margin = new Thickness(2);
+            return control;
+        }
+
+        /// <summary>
+        /// A DockPanel with each edge element docked on its side, in argument order, and fill
+        /// taking the rest.
+        /// </summary>
+        private static DockPanel Docked(UIElement fill, params (Dock side, UIElement element)[] edges)
+        {
+            var panel = new DockPanel();
+            foreach (var edge in edges)
+            {
+                DockPanel.SetDock(edge.element, edge.side);
+                panel.Children.Add(edge.element);
+            }
+            panel.Children.Add(fill);
+            return panel;
+        }
+
+        private static TreeView Tree(IEnumerable<TreeViewItem> items)
+        {
+            var tree = new TreeView { Width = 200 };
+            foreach (var item in items)
+                tree.Items.Add(item);
+            return tree;
+        }
+
+        private static DazzleTabItem Tab(DazzleTabItem tab, string header, UIElement content)
+        {
+            tab.Header = header;
+            tab.Content = content;
+            return tab;
         }
     }
 }

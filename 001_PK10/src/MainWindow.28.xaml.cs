@@ -94,6 +94,8 @@ namespace PK10
 
         public MainWindow()
         {
+            // messageBoxStyle, looked up in this window's own Resources
+            Resources.MergedDictionaries.Add(new ResourceDictionary { Source = new Uri("/PK10;component/src/Styles.xaml", UriKind.Relative) });
             InitializeComponent();
             notifyIcon = new System.Windows.Forms.NotifyIcon();
             notifyIcon.Icon = System.Drawing.SystemIcons.Application;

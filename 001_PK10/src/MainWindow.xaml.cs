@@ -55,7 +55,7 @@ namespace PK10
         /// <summary>
         /// 选中的方案名称
         /// </summary>
-        public System.Collections.ArrayList selectedplans;
+        public System.Collections.ArrayList selectedplans = new System.Collections.ArrayList();
         public Boolean enable_soundtip;
         public Boolean enable_hidetray;
         public Boolean enable_bubbletip;
@@ -119,6 +119,7 @@ namespace PK10
                 config.SetAttribute("EnableHideTray", "false");
                 config.SetAttribute("EnableBubbleTip", "true");
                 doc.AppendChild(config);
+                DirFileHelper.CreateDirectory(Path.GetDirectoryName(settings_dir));
                 doc.Save(settings_dir);
                 enable_soundtip = true;
                 enable_hidetray = false;
@@ -240,6 +241,44 @@ namespace PK10
                 Soft_Conf.header = config.GetAttribute("Header");
                 Soft_Conf.ads = config.GetAttribute("Ads");
             }
+            else
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                XmlElement config = doc.CreateElement("SoftConfig");
+                config.SetAttribute("Header", "北京PK10");
+                config.SetAttribute("Ads", "青禾提醒你：小心理财，谨慎投资！");
+                doc.AppendChild(config);
+                doc.Save(softconfigdir);
+                Soft_Conf.header = "北京PK10";
+                Soft_Conf.ads = "青禾提醒你：小心理财，谨慎投资！";
+            }
+
+            //获取QQ群发配置 (SetWindow保存的QQConfig.xml)
+            String qqconfigdir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\torsalin\\welnobex\\" + uinfo.username + "\\北京PK10\\QQConfig.xml";
+            if (System.IO.File.Exists(qqconfigdir))
+            {
+                XmlDocument xmldoc = new XmlDocument();
+                xmldoc.XmlResolver = null;
+                xmldoc.Load(qqconfigdir);
+                XmlElement config = xmldoc.DocumentElement;
+                Qun_Conf.QQnames = config.GetAttribute("QQNames").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                Qun_Conf.header = config.GetAttribute("Header");
+                Qun_Conf.ads = config.GetAttribute("Ads");
+            }
+            else
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                XmlElement config = doc.CreateElement("QQConfig");
+                config.SetAttribute("QQNames", "");
+                config.SetAttribute("Header", "北京PK10");
+                config.SetAttribute("Ads", "青禾提醒你：小心理财，谨慎投资！");
+                doc.AppendChild(config);
+                doc.Save(qqconfigdir);
+                Qun_Conf.header = "北京PK10";
+                Qun_Conf.ads = "青禾提醒你：小心理财，谨慎投资！";
+            }
 
             //获取WX配置
             String wxconfigdir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\torsalin\\welnobex\\" + uinfo.username + "\\北京PK10\\WXConfig.xml";
@@ -306,6 +345,7 @@ namespace PK10
             threadInit.Start();
 
             //向聊天窗发送上线提示
+            chatApplication = new ChatAppWPF(chatBox, scroller, messageText, uinfo.belongto, this);
             if (uinfo.level != 0)
                 chatApplication.SendMessage("`我上线啦`");
         }
