@@ -569,6 +569,7 @@ namespace PK10
             selfplans_listBox.ItemTemplate = NameTemplate(selfplan_TextBlock_MouseLeftButtonUp, selfplan_TextBlock_MouseRightButtonDown);
             searchresultListBox.MouseRightButtonUp += copyresult;
             listboxGif.DisplayMemberPath = "gifTip";
+            listboxGif.MaxHeight = 240;
             var member = new FrameworkElementFactory(typeof(StackPanel));
             member.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
             var memberImage = new FrameworkElementFactory(typeof(Image));
