@@ -17,6 +17,7 @@ using System.Data.SQLite;
 using System.Windows.Media.Animation;
 using System.Runtime.Serialization.Json;
 using System.ComponentModel;
+using pk10UI;
 using pk10UI.Controls;
 using PK10.Main.modl;
 using PK10.Main.Util;
@@ -1329,7 +1330,7 @@ namespace PK10.Main
             Richtext_yjaozkjqh = IniFiles.instance.IniReadvalue("Plan_SET", "yjaozkjqh");
             Richtext_xsjqz = IniFiles.instance.IniReadvalue("Plan_SET", "xsjqz");
             Richtext_xsyik_combox_xf = IniFiles.instance.IniReadvalue("Plan_SET", "xsyik_combox_xf");
-            Richtext_xsyik_combox_qh = IniFiles.instance.IniReadvalue("Plan_SET", "xsyik_combox_qh ");
+            Richtext_xsyik_combox_qh = IniFiles.instance.IniReadvalue("Plan_SET", "xsyik_combox_qh");
 
             gs_ls_kj = IniFiles.instance.IniReadvalue("Plan_SET", "gs_ls_kj");
 

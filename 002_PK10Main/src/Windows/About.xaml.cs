@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using pk10UI.Controls;
 using PK10.Main.conf;
 using PK10.Main.Util;
-using PK10.Main.Services;
 
 
 namespace PK10.Main.Windows

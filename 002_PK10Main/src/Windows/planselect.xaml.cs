@@ -24,7 +24,6 @@ using System.Threading;
 using PK10.Main.conf;
 using System.Windows.Markup;
 using PK10.Main.page;
-using PK10.Main.enty.vo;
 using PK10.Main.Util;
 using System.Windows.Data;
 
