@@ -18,8 +18,7 @@ namespace PK10.Tests
     /// </summary>
     public class HostsTests
     {
-        // Conf.PK10PS; read it from Conf once Conf.cs is in the build.
-        const string Key = "20170308";
+        static readonly string Key = PK10.Main.conf.Conf.PK10PS;
 
         static HttpListener Serve(Func<string, string, (int, string)> answer, out string baseUrl)
         {
