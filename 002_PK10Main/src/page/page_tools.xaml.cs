@@ -1,9 +1,13 @@
 /*
  * Clears all 21 SelectCondition controls on the button and packs their selections into one string.
+ * The run button filters all orderings by that string (ProcessZh.process_zh) and shows the first 1000 left.
  */
+using System.Linq;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using pk10UI.Controls;
+using PK10.Main.enty;
 
 namespace PK10.Main.page
 {
@@ -27,6 +31,16 @@ namespace PK10.Main.page
                     if (sc != null)
                         sc.ClearAll();
                 }
+        }
+
+        private async void PFButton_Click_Run(object sender, RoutedEventArgs e)
+        {
+            string tj = getzhtj().TrimEnd('|');
+            if (tj.Length == 0)
+                return;
+            // process_zh enumerates all 3,628,800 orderings, so it runs off the UI thread.
+            Proces_Enty ent = await Task.Run(() => ProcessZh.process_zh(tj, null));
+            result_text.Text = ent.Msg.Length > 0 ? ent.Msg : ent.Datas.Count + "注\r\n" + string.Join("\r\n", ent.Datas.Take(1000));
         }
 
         public string getzhtj()
