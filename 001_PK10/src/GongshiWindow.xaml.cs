@@ -475,23 +475,7 @@ namespace PK10
                     c.Width = Double.NaN;      // 恢复自适应宽度
                 }
             }
-            // Rebuilds the parent's whole list from plantable. Every row's IsOnlyNew must hold a
-            // bool because it is cast directly, and GroupName differs per row.
-            pParent.fanganListView.ItemsSource =
-                pParent.plantable.Rows.Cast<DataRow>().Select((row, idx) =>
-                new
-                {
-                    ID = idx + 1,
-                    Name = row["Planname"],
-                    AnotherName = row["Anothername"],
-                    GongshiParameter = row["GongshiParameter"],
-                    DMnum = row["DMnum"],
-                    Plancycle = row["Plancycle"],
-                    Rate = row["Rate"],
-                    GroupName = "Group" + idx,
-                    YesChecked = (bool)row["IsOnlyNew"],
-                    NoChecked = !(bool)row["IsOnlyNew"]
-                });
+            pParent.ShowPlans();
 
             Close();
         }

@@ -31,7 +31,11 @@ namespace PK10
             plannameComboBox.SelectedIndex = 0;
         }
 
-        private void ShowPlans()
+        /// <summary>
+        /// Rebuilds the whole list from plantable (also after GongshiWindow adds a plan). Every row's
+        /// IsOnlyNew must hold a bool because it is cast directly, and GroupName differs per row.
+        /// </summary>
+        internal void ShowPlans()
         {
             fanganListView.ItemsSource = plantable.Rows.Cast<DataRow>().Select((row, idx) => new
             {
