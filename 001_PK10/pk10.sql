@@ -57,6 +57,8 @@ CREATE TABLE IF NOT EXISTS `version` (
   `version` VARCHAR(16) NOT NULL,
   `is_mandatory` INT NOT NULL DEFAULT 0
 );
+-- The start reads its first row: the current version, no forced update.
+INSERT INTO `version` (`version`, `is_mandatory`) SELECT '1.4', 0 FROM DUAL WHERE NOT EXISTS (SELECT * FROM `version`);
 
 -- Announcements: type 0 always shown, type 1 for seven days after published_datetime (unix seconds).
 CREATE TABLE IF NOT EXISTS `message` (

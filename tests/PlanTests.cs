@@ -14,19 +14,20 @@ namespace PK10.Tests
         public PlanTests()
         {
             TestEnv.NewDb(true);
-            pk10DB.InserIntoPk10_List(TestEnv.Draws(40));
+            // Hourly from 03-01 09:00 to 03-03 00:00: the program's window (yesterday and today) holds the last 25.
+            pk10DB.InserIntoPk10_List(TestEnv.Draws(40, 700001, 60));
         }
 
         [Fact]
         public void PlanIsBuiltFromAFormulaAndScoredOnTheDraws()
         {
             var plan = new Pk10_YHFAJH("Tree_1_d_1", "3", "5", "7", "12", "0");
-            var fc = ProcessZh.Create_Forecast_hm(plan, "1");
-            var draws = pk10DB.Getpk10_history(40);
+            var fc = ProcessZh.Create_Forecast_hm(plan, "0");
+            var draws = pk10DB.Getpk10_history(26); // the first forecast is seeded by the draw before the window
             var fa = pk10DB.Getpkdd_Fa("0", "7");
             Assert.Equal(ProcessZh.getintychm("Tree_1_d_1", ProcessZh.getychm(draws[0].Zjhm, fa.GongShi), 5), fc[0].Ychmarr);
-            Assert.Equal(700001, fc[0].Startqh);
-            Assert.Equal(40, fc.Sum(f => f.Ykqis));
+            Assert.Equal(700016, fc[0].Startqh);
+            Assert.Equal(25, fc.Sum(f => f.Ykqis));
             Assert.False(fc.Last().Isend);
             foreach (var f in fc.Take(fc.Count - 1))
             {
@@ -35,7 +36,7 @@ namespace PK10.Tests
                 Assert.True(f.Isz || f.Ykqis == 3);
             }
             int closed = fc.Count - 1, hits = fc.Count(f => f.Isend && f.Isz);
-            var score = ProcessZh.Get_ZXfan_Dan(plan, fa, 100, "1");
+            var score = ProcessZh.Get_ZXfan_Dan(plan, fa, 100, "0");
             Assert.Equal(hits, score.GongDui);
             Assert.Equal(closed - hits, score.GongCuo);
             Assert.Equal(hits * 100 / closed, score.ZunQueLu);
@@ -56,8 +57,8 @@ namespace PK10.Tests
             Assert.Empty(ProcessZh.getintychm("Tree_99_d_1", Draw.Split(','), 4));
             Assert.False(ProcessZh.IS_ZJ("Tree_99_d_1", Draw, new[] { "3" }));
             var plan = new Pk10_YHFAJH("Tree_99_d_1", "3", "4", "7", "12", "0");
-            Assert.All(ProcessZh.Create_Forecast_hm(plan, "1").Where(f => f.Isend), f => Assert.False(f.Isz));
-            Assert.Equal(0, ProcessZh.Get_ZXfan_Dan(plan, pk10DB.Getpkdd_Fa("0", "7"), 100, "1").ZunQueLu);
+            Assert.All(ProcessZh.Create_Forecast_hm(plan, "0").Where(f => f.Isend), f => Assert.False(f.Isz));
+            Assert.Equal(0, ProcessZh.Get_ZXfan_Dan(plan, pk10DB.Getpkdd_Fa("0", "7"), 100, "0").ZunQueLu);
         }
 
         [Fact]
@@ -66,7 +67,7 @@ namespace PK10.Tests
             var plan = new Pk10_YHFAJH("Tree_1_d_1", "3", "5", "7", "12", "0");
             Assert.Null(ProcessZh.Create_Forecast_hm(plan, "2"));
             Assert.Null(ProcessZh.Get_ZXfan_Dan(plan, pk10DB.Getpkdd_Fa("0", "7"), 100, "2"));
-            Assert.Null(ProcessZh.Create_Forecast_hm(new Pk10_YHFAJH("Tree_1_d_1", "3", "5", "9999", "12", "0"), "1"));
+            Assert.Null(ProcessZh.Create_Forecast_hm(new Pk10_YHFAJH("Tree_1_d_1", "3", "5", "9999", "12", "0"), "0"));
         }
 
         [Fact]

@@ -59,15 +59,15 @@ namespace PK10.Tests
             SQLiteDBHelper.DbPath = path;
         }
 
-        /// <summary>n draws, five minutes apart on 2024-03-01, from period first on.</summary>
-        public static List<Pk10_Enty> Draws(int n, int first = 700001)
+        /// <summary>n draws, minutes apart from 2024-03-01 09:00 on, from period first on.</summary>
+        public static List<Pk10_Enty> Draws(int n, int first = 700001, int minutes = 5)
         {
             Random r = new Random(first);
             DateTime t = new DateTime(2024, 3, 1, 9, 0, 0);
             return Enumerable.Range(0, n).Select(i => new Pk10_Enty
             {
                 Qh = (first + i).ToString(),
-                Time = t.AddMinutes(5 * i).ToString("yyyy-MM-dd HH:mm:ss"),
+                Time = t.AddMinutes(minutes * i).ToString("yyyy-MM-dd HH:mm:ss"),
                 Zjhm = string.Join(",", Enumerable.Range(1, 10).OrderBy(x => r.Next()))
             }).ToList();
         }

@@ -3292,6 +3292,7 @@ namespace PK10.Main
         public async void planset()
         {
             await Task.Delay(0);
+            RedIni();
             show_main_intric();
         }
 

@@ -13,12 +13,9 @@ namespace DatabaseClient
 
     public class DBHelper
     {
-        /// <summary>Used when the program's config names no "pk10" connection string: a server on this machine.</summary>
-        public const string DefaultConnection = "Server=127.0.0.1;Port=3306;Database=pk10;Uid=pk10;Pwd=pk10;CharSet=utf8mb4;Connection Timeout=5";
-
-        public static string ConnectionString
+        static string ConnectionString
         {
-            get { return ConfigurationManager.ConnectionStrings["pk10"]?.ConnectionString ?? DefaultConnection; }
+            get { return ConfigurationManager.ConnectionStrings["pk10"].ConnectionString; }
         }
 
         public class MySQLHelper : IDatabaseHelper

@@ -17,8 +17,6 @@ namespace NetworkCommsDotNet
 
     public class PacketHeader
     {
-        public PacketHeader(string packetType) { PacketType = packetType; }
-        public string PacketType { get; }
     }
 
     public class ConnectionInfo
@@ -29,7 +27,6 @@ namespace NetworkCommsDotNet
                 : Dns.GetHostAddresses(remoteHost).First(a => a.AddressFamily == AddressFamily.InterNetwork), remotePort)) { }
         public ConnectionInfo(IPEndPoint remoteEndPoint) { RemoteEndPoint = remoteEndPoint; }
         public IPEndPoint RemoteEndPoint { get; }
-        public ConnectionType ConnectionType => ConnectionType.TCP;
     }
 
     /// <summary>Global handler table and open connections; objects travel BinaryFormatter-serialized, so their types must be [Serializable].</summary>
@@ -75,7 +72,7 @@ namespace NetworkCommsDotNet
             lock (Sync) list = handlers.TryGetValue(packetType, out var l) ? l.ToList() : null;
             foreach (var h in list ?? new List<Action<PacketHeader, Connection, object>>())
             {
-                try { h(new PacketHeader(packetType), connection, incoming); }
+                try { h(new PacketHeader(), connection, incoming); }
                 catch (Exception e) { System.Diagnostics.Trace.WriteLine(e); }
             }
         }
@@ -150,11 +147,6 @@ namespace NetworkCommsDotNet.Connections
                 try { while (true) TCPConnection.Accepted(listener.AcceptTcpClient()); }
                 catch (Exception e) when (e is SocketException || e is ObjectDisposedException) { }
             }) { IsBackground = true }.Start();
-        }
-
-        public static List<EndPoint> ExistingLocalListenEndPoints(ConnectionType connectionType)
-        {
-            lock (NetworkComms.Sync) return NetworkComms.Listeners.Select(l => l.LocalEndpoint).ToList();
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Text.Json;
 
 int apiPort = args.Length > 0 ? int.Parse(args[0]) : 8801;
 int feedPort = args.Length > 1 ? int.Parse(args[1]) : 8802;
-int drawSeconds = args.Length > 2 ? int.Parse(args[2]) : 120;
 const string Key = "20170308"; // Conf.PK10PS
 const string Version = "2.0.2.2", Versioncode = "2"; // Conf.Version, Conf.Versioncode
 
@@ -13,7 +12,7 @@ var builder = WebApplication.CreateBuilder();
 builder.Logging.SetMinimumLevel(LogLevel.Warning);
 builder.WebHost.UseUrls($"http://127.0.0.1:{apiPort}", $"http://127.0.0.1:{feedPort}");
 var app = builder.Build();
-var draws = new Draws(drawSeconds);
+var draws = new Draws();
 
 // Vendor API: field data = DES(JSON) with Conf.PK10PS, reply DES(JSON).
 string Des(string text) { using var d = DES.Create(); d.Key = Encoding.UTF8.GetBytes(Key); return Convert.ToBase64String(d.EncryptCbc(Encoding.UTF8.GetBytes(text), d.Key)); }
@@ -47,27 +46,42 @@ static async Task Reply(HttpContext ctx, Task<string> body)
 }
 
 _ = Task.Run(async () => { while (true) { draws.Tick(); await Task.Delay(1000); } });
-Console.WriteLine($"API http://127.0.0.1:{apiPort}/api/ (refuses login), feeds http://127.0.0.1:{feedPort}/110cp and /kj13322, a draw every {drawSeconds} s");
+Console.WriteLine($"API http://127.0.0.1:{apiPort}/api/ (refuses login), feeds http://127.0.0.1:{feedPort}/110cp and /kj13322, a draw on each five-minute mark from 09:05 to 23:55");
 app.Run();
 
-/// <summary>One draw per period on the clock: period n starts at Epoch + n * seconds; its numbers are a fresh shuffle of 1..10.</summary>
-class Draws(int seconds)
+/// <summary>
+/// One draw per period on the clock's five-minute marks in the daytime, 09:05 to 23:55 (179 a day, as
+/// PK10.Main reads at most 358 draws since yesterday): period q (from 1) is draw (q - 1) % 179 of day
+/// (q - 1) / 179 after Epoch; its numbers are a fresh shuffle of 1..10.
+/// </summary>
+class Draws
 {
+    const int PerDay = 179;
     static readonly DateTime Epoch = new DateTime(2020, 1, 1);
+    static readonly TimeSpan First = new TimeSpan(9, 5, 0), Step = TimeSpan.FromMinutes(5);
+    static DateTime Time(long q) => Epoch.AddDays((q - 1) / PerDay) + First + Step * ((q - 1) % PerDay);
+
+    /// <summary>The newest period drawn by now: yesterday's last before 09:05, today's last after 23:55.</summary>
+    static long Latest(DateTime now)
+    {
+        long day = (now - Epoch).Days, k = (long)Math.Floor((now.TimeOfDay - First) / Step);
+        if (k < 0) { day--; k = PerDay - 1; }
+        return day * PerDay + Math.Min(k, PerDay - 1) + 1;
+    }
     readonly List<(long Qh, string Hm, DateTime Time)> list = new();
 
     public (long Qh, string Hm, DateTime Time) Tick()
     {
         lock (list)
         {
-            long n = (long)((DateTime.Now - Epoch).TotalSeconds / seconds);
+            long n = Latest(DateTime.Now);
             if (list.Count == 0 || list[0].Qh < n)
             {
                 for (long q = list.Count == 0 ? n - 19 : list[0].Qh + 1; q <= n; q++)
                 {
                     int[] hm = Enumerable.Range(1, 10).ToArray();
                     Random.Shared.Shuffle(hm);
-                    list.Insert(0, (q, string.Join(",", hm), Epoch.AddSeconds(q * seconds)));
+                    list.Insert(0, (q, string.Join(",", hm), Time(q)));
                 }
                 if (list.Count > 20) list.RemoveRange(20, list.Count - 20);
                 Console.WriteLine($"{list[0].Time:yyyy-MM-dd HH:mm:ss} 第{list[0].Qh}期 {list[0].Hm}");
@@ -86,7 +100,7 @@ class Draws(int seconds)
         return JsonSerializer.Serialize(new
         {
             c = "bjpk10", c_t = d.Qh.ToString(), c_d = T(d.Time), l_c = "bjpk10", l_t = d.Qh.ToString(), l_r = d.Hm, l_d = T(d.Time),
-            m = "", n_t = T(d.Time.AddSeconds(seconds)), list = rows
+            m = "", n_t = T(Time(d.Qh + 1)), list = rows
         });
     }
 

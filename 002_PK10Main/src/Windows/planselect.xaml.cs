@@ -625,7 +625,7 @@ namespace PK10.Main.Windows
             {
                 IniFiles.instance_planselect.IniWritevalue("Plan_Select", "check_6", "1");
                 checkbox_6_bo = true;
-                combox_6_str = combox_61_updown.Value + "";
+                combox_6_str = ((ComboBoxItem)combox_6.SelectedItem).Content.ToString();
                 combox_61_str = combox_61_updown.Value + "";
 
                 // Column 6 is "最大连错".
@@ -837,7 +837,7 @@ namespace PK10.Main.Windows
                     {
                         if (combox_yk_str == "大于9")
                         {
-                            if (data.YiKai < 9)
+                            if (data.YiKai <= 9)
                                 return;
                         }
                         else

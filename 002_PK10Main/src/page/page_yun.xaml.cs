@@ -129,7 +129,7 @@ namespace PK10.Main.page
             {
                 datav = EncryptUtils.DecryptDES(data, PK10.Main.conf.Conf.PK10PS);
             }
-            if (data == "")
+            if (datav == "")
             {
                 MessageBoxx.Info("未连接到服务器！请检查网络");
                 return;
@@ -201,7 +201,7 @@ namespace PK10.Main.page
             {
                 datav = EncryptUtils.DecryptDES(data, PK10.Main.conf.Conf.PK10PS);
             }
-            if (data == "")
+            if (datav == "")
             {
                 MessageBoxx.Info("未连接到服务器！请检查网络");
                 return;
