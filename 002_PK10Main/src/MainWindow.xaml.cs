@@ -17,7 +17,7 @@ using System.Data.SQLite;
 using System.Windows.Media.Animation;
 using System.Runtime.Serialization.Json;
 using System.ComponentModel;
-using pk10UI;
+using pk10UI.Common;
 using pk10UI.Controls;
 using PK10.Main.modl;
 using PK10.Main.Util;

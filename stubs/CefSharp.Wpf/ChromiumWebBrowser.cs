@@ -7,11 +7,7 @@ using System.Windows.Input;
 
 namespace CefSharp
 {
-    public interface IWebBrowser
-    {
-        string Address { get; set; }
-        IBrowser GetBrowser();
-    }
+    public interface IWebBrowser { }
 
     public interface IBrowser { IFrame MainFrame { get; } }
 
@@ -51,7 +47,6 @@ namespace CefSharp.Wpf
 
         public string Address
         {
-            get => web.Url?.ToString();
             set { if (File.Exists(value)) web.Navigate(new Uri(Path.GetFullPath(value))); else web.Navigate(value); }
         }
 

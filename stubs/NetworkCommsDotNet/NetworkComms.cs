@@ -25,8 +25,8 @@ namespace NetworkCommsDotNet
         public ConnectionInfo(string remoteHost, int remotePort)
             : this(new IPEndPoint(IPAddress.TryParse(remoteHost, out var ip) ? ip
                 : Dns.GetHostAddresses(remoteHost).First(a => a.AddressFamily == AddressFamily.InterNetwork), remotePort)) { }
-        public ConnectionInfo(IPEndPoint remoteEndPoint) { RemoteEndPoint = remoteEndPoint; }
-        public IPEndPoint RemoteEndPoint { get; }
+        internal ConnectionInfo(IPEndPoint remoteEndPoint) { RemoteEndPoint = remoteEndPoint; }
+        internal IPEndPoint RemoteEndPoint { get; }
     }
 
     /// <summary>Global handler table and open connections; objects travel BinaryFormatter-serialized, so their types must be [Serializable].</summary>
@@ -63,7 +63,7 @@ namespace NetworkCommsDotNet
                 handlers.Clear();
                 open = Connections.ToList();
             }
-            open.ForEach(c => c.CloseConnection(false));
+            open.ForEach(c => c.Close());
         }
 
         internal static void Deliver(Connection connection, string packetType, object incoming)
@@ -97,8 +97,8 @@ namespace NetworkCommsDotNet.Connections
             new Thread(Receive) { IsBackground = true }.Start();
         }
 
-        public ConnectionInfo ConnectionInfo { get; }
-        public bool IsOpen => client.Connected;
+        internal ConnectionInfo ConnectionInfo { get; }
+        internal bool IsOpen => client.Connected;
 
         public void SendObject<T>(string sendingPacketType, T objectToSend)
         {
@@ -114,7 +114,7 @@ namespace NetworkCommsDotNet.Connections
             }
         }
 
-        public void CloseConnection(bool closeDueToError)
+        internal void Close()
         {
             lock (NetworkComms.Sync) NetworkComms.Connections.Remove(this);
             client.Close();
@@ -133,7 +133,7 @@ namespace NetworkCommsDotNet.Connections
                 }
             }
             catch (Exception e) { System.Diagnostics.Trace.WriteLine(e.Message); }
-            finally { CloseConnection(false); }
+            finally { Close(); }
         }
 
         /// <summary>Accepts TCP connections on the end point (port 0: any free port); their packets reach the global handlers.</summary>

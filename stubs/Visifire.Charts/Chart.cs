@@ -125,7 +125,7 @@ namespace Visifire.Charts
                 if (s.LabelEnabled != false)
                 {
                     var tb = Text((p.AxisXLabel != null ? p.AxisXLabel + ": " : "") + Format(p.YValue), s.LabelFontSize ?? 11, s.LabelFontColor ?? Brushes.Black);
-                    var at = Polar(o, s.LabelStyle == LabelStyles.Inside ? r * 0.65 : r + 14, start + sweep / 2);
+                    var at = Polar(o, r + 14, start + sweep / 2);
                     Place(tb, at.X - tb.DesiredSize.Width / 2, at.Y - tb.DesiredSize.Height / 2);
                 }
                 start += sweep;
@@ -209,8 +209,7 @@ namespace Visifire.Charts
                     if (s.LabelEnabled == true)
                     {
                         var t = Text(Format(v), s.LabelFontSize ?? 10, s.LabelFontColor ?? Brushes.Black);
-                        bool inside = s.LabelStyle == LabelStyles.Inside;
-                        double ty = v >= 0 == !inside ? y1 - t.DesiredSize.Height - 1 : y1 + 1;
+                        double ty = v >= 0 ? y1 - t.DesiredSize.Height - 1 : y1 + 1;
                         Place(t, cx - t.DesiredSize.Width / 2, ty);
                     }
                 }

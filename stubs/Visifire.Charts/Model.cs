@@ -9,7 +9,7 @@ namespace Visifire.Charts
     public enum RenderAs { Column, StackedColumn, Line, Spline, Pie }
     public enum ChartValueTypes { Auto, Date, DateTime }
     public enum IntervalTypes { Auto, Months }
-    public enum LabelStyles { OutSide, Inside }
+    public enum LabelStyles { OutSide }
 
     public class Title
     {
