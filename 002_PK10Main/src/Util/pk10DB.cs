@@ -1180,6 +1180,19 @@ namespace PK10.Main.Util
              };
             int count = db.ExecuteNonQuery(sql, parameters);
         }
+        /// <summary>
+        /// Stores how many plan periods one favourite shows (SetCenter's 综合计划 table).
+        /// </summary>
+        public static void update_sc_jhqs(string id, string jhqs)
+        {
+            SQLiteDBHelper db = new SQLiteDBHelper();
+            string sql = "update pk10_YHFAJH_SC set jhqs =@jhqs where id =@id  ";
+            SQLiteParameter[] parameters = new SQLiteParameter[] {
+                 new SQLiteParameter("@jhqs",jhqs) ,
+                 new SQLiteParameter("@id",id)
+             };
+            db.ExecuteNonQuery(sql, parameters);
+        }
         
         public static bool Save_Pk10_YHFAJH_SC( Pk10_YHFAJH yhfajh)
         {

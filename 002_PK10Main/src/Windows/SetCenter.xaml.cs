@@ -8,7 +8,6 @@ using pk10UI.Controls;
 using PK10.Main.enty;
 using PK10.Main.Util;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -167,14 +166,13 @@ namespace PK10.Main.Windows
         void save_zhjh()
         {
             Save(new[] { "zhjh_fgf" });
-            SQLiteDBHelper db = new SQLiteDBHelper();
             foreach (ZhjhRow row in (List<ZhjhRow>)zhjh_grid.ItemsSource)
             {
                 pk10DB.update_sc_checed(row.Sc_id, row.Check ? "1" : "0");
                 int jhqs;
                 if (int.TryParse(row.Jhqs, out jhqs) && jhqs > 0)
                 {
-                    db.ExecuteNonQuery("update pk10_YHFAJH_SC set jhqs=@jhqs where id=@id", new SQLiteParameter[] { new SQLiteParameter("@jhqs", jhqs + ""), new SQLiteParameter("@id", row.Sc_id) });
+                    pk10DB.update_sc_jhqs(row.Sc_id, jhqs + "");
                 }
                 pk10DB.Update_Pk10_Ttee_Zdx(new pk10_Tree(row.Tree_tag, row.Tree_name, row.Zdx_name == row.Tree_name ? "" : row.Zdx_name ?? ""));
             }

@@ -8,7 +8,10 @@
 using CefSharp;
 using pk10UI;
 using pk10UI.Controls;
+using PK10.Main.conf;
+using PK10.Main.enty;
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -36,6 +39,9 @@ namespace PK10.Main.page
         public TreeViewLib()
         {
             InitializeComponent();
+            // Entries are captioned from the program's plan name table.
+            foreach (pk10_Tree t in Conf.Pk10_Tree_ini.Concat(Conf.Pk10_Tree_ini_add))
+                ((TreeItem)FindName(t.Tree_tag)).TreeText = t.Tree_name;
         }
  
         
