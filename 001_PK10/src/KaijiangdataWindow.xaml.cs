@@ -24,7 +24,7 @@ namespace PK10
             dataGrid.ItemsSource = draws.Rows.Cast<DataRow>().Reverse().Select(row => new
             {
                 qishu = row["qishu"].ToString(),
-                haoma = string.Join(",", Enumerable.Range(1, 10).Select(b => row["ball_" + b].ToString().PadLeft(2, '0'))),
+                haoma = MainWindow.Haoma(row),
                 datetime = row["datetime"].ToString()
             }).ToList();
         }

@@ -63,7 +63,6 @@ using ToggleButton = System.Windows.Controls.Primitives.ToggleButton;
 using Popup = System.Windows.Controls.Primitives.Popup;
 using PlacementMode = System.Windows.Controls.Primitives.PlacementMode;
 using Binding = System.Windows.Data.Binding;
-using RelativeSource = System.Windows.Data.RelativeSource;
 using SolidColorBrush = System.Windows.Media.SolidColorBrush;
 using Colors = System.Windows.Media.Colors;
 using Orientation = System.Windows.Controls.Orientation;
@@ -522,8 +521,7 @@ namespace PK10
             Player = new VisualWrapper();
 
             // 树的节点名即各处理方法按名字分派的计划名和分析名
-            string[] ranks = { "冠军", "亚军", "季军", "第四名", "第五名", "第六名", "第七名", "第八名", "第九名", "第十名" };
-            string[] groups = { "前二", "前三", "前四", "前五", "后二", "后三", "后四", "后五" };
+            string[] ranks = PK10Helper.Ranks, groups = PK10Helper.Groups;
             Func<IEnumerable<string>, string, IEnumerable<string>> suffixed = (names, suffix) => names.Select(n => n + suffix);
             // PK10Helper's table order, with the three 普选 plans moved to the group of three after 不定位
             List<string> plans = PK10Helper.Get_Plan_Names().ToList();
@@ -618,7 +616,7 @@ namespace PK10
             foreach (DataGrid grid in new[] { yiweizhfx_dataGrid, duoweizhfx_dataGrid, fenweizhfx_dataGrid })
             {
                 grid.IsReadOnly = true;
-                grid.SetBinding(VisibilityProperty, new Binding("HasItems") { RelativeSource = RelativeSource.Self, Converter = new BooleanToVisibilityConverter() });
+                grid.Visibility = Visibility.Collapsed;
             }
             var analysisGrids = new Grid();
             analysisGrids.Children.Add(yiweizhfx_dataGrid);

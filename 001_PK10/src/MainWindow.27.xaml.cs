@@ -97,6 +97,12 @@ namespace PK10
             return string.Join(",", balls.Select(b => b.ToString().PadLeft(2, '0')));
         }
 
+        /// <summary>The ten balls of a pk10_data row, "01,02,…".</summary>
+        internal static string Haoma(DataRow row)
+        {
+            return string.Join(",", Enumerable.Range(1, 10).Select(b => row["ball_" + b].ToString().PadLeft(2, '0')));
+        }
+
         /// <summary>Sets a string property of a grid row by name (the rows hold ten or fifty alike).</summary>
         private static void SetGridValue(object item, string property, object value)
         {

@@ -287,7 +287,7 @@ namespace PK10
                 }
 
                 DataRow last = pk10_datatable.Rows[pk10_datatable.Rows.Count - 1];
-                string pstr = "第 " + last["qishu"] + " 期开奖号码：" + string.Join(",", Enumerable.Range(1, 10).Select(b => last["ball_" + b].ToString().PadLeft(2, '0'))) + "\n";
+                string pstr = "第 " + last["qishu"] + " 期开奖号码：" + Haoma(last) + "\n";
                 paragraph.Inlines.Add(pstr + "\n\n");
                 strlist.Add(pstr);
                 paragraph.Inlines.Add("--------------------------------------------\n");

@@ -16,13 +16,16 @@ namespace PK10
             public int Seeds, Manum, MaxDM, Cycle;
         }
 
+        /// <summary>The ten places and the eight groups of places that plan and analysis names start with.</summary>
+        internal static readonly string[] Ranks = { "冠军", "亚军", "季军", "第四名", "第五名", "第六名", "第七名", "第八名", "第九名", "第十名" };
+        internal static readonly string[] Groups = { "前二", "前三", "前四", "前五", "后二", "后三", "后四", "后五" };
+
         private static readonly Dictionary<string, Plan> byCName = new Dictionary<string, Plan>();
         private static readonly Dictionary<string, Plan> byEName = new Dictionary<string, Plan>();
 
         static PK10Helper()
         {
-            string[] rank = { "冠军", "亚军", "季军", "第四名", "第五名", "第六名", "第七名", "第八名", "第九名", "第十名" };
-            string[] group = { "前二", "前三", "前四", "前五", "后二", "后三", "后四", "后五" };
+            string[] rank = Ranks, group = Groups;
             string[] groupE = { "Front2", "Front3", "Front4", "Front5", "Back2", "Back3", "Back4", "Back5" };
             string[] zx = { "前二", "前三", "后二", "后三" };
             string[] zxE = { "Front2", "Front3", "Back2", "Back3" };

@@ -11,8 +11,7 @@ namespace PK10
     /// </summary>
     public static class ZhfxHelper
     {
-        private static readonly string[] rank = { "冠军", "亚军", "季军", "第四名", "第五名", "第六名", "第七名", "第八名", "第九名", "第十名" };
-        private static readonly string[] group = { "前二", "前三", "前四", "前五", "后二", "后三", "后四", "后五" };
+        private static readonly string[] rank = PK10Helper.Ranks, group = PK10Helper.Groups;
 
         /// <summary>Big (6..10), odd, prime (PK10Helper.isPrime), 012 route and the remainders by 4 and 5 of one number.</summary>
         public class HaoTezheng

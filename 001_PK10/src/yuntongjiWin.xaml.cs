@@ -11,11 +11,20 @@ namespace PK10
     public partial class yuntongjiWin : Window
     {
         private readonly MainWindow main;
+        private readonly DataTable plans;
+        private readonly string labelColumn;
 
-        public yuntongjiWin(MainWindow main)
+        public yuntongjiWin(MainWindow main) : this(main, main.yun_plans_datatable, null)
+        {
+        }
+
+        /// <summary>The statistics of the given plans; labelColumn as in PlanTongji.Rows.</summary>
+        protected yuntongjiWin(MainWindow main, DataTable plans, string labelColumn)
         {
             InitializeComponent();
             this.main = main;
+            this.plans = plans;
+            this.labelColumn = labelColumn;
             Fill();
         }
 
@@ -27,7 +36,7 @@ namespace PK10
         private void Fill()
         {
             int draws = Convert.ToInt32((qishuComboBox.SelectedItem as ComboBoxItem).Content);
-            tongjiDataGrid.ItemsSource = PlanTongji.Rows(main, main.yun_plans_datatable, null, draws);
+            tongjiDataGrid.ItemsSource = PlanTongji.Rows(main, plans, labelColumn, draws);
         }
     }
 
