@@ -77,9 +77,10 @@ namespace PK10
 
         /// <summary>
         /// Sends the text under the user's name. A text in backquotes (`...`) is a notice for the
-        /// other programs and is not shown here; anything else is shown and the input box cleared.
+        /// other programs and is not shown here; anything else is shown and, when clearInput (the
+        /// user's own send), the input box cleared.
         /// </summary>
-        public void SendMessage(string message)
+        public void SendMessage(string message, bool clearInput = true)
         {
             if (string.IsNullOrWhiteSpace(message)) return;
             ChatMessage chat = new ChatMessage { SourceName = MainWin.uinfo.username, Message = message };
@@ -98,7 +99,7 @@ namespace PK10
             if (message.Length > 1 && message.StartsWith("`") && message.EndsWith("`")) return;
             AppendLineToChatHistory(System.Drawing.FontStyle.Bold, chat.SourceName + "  " + DateTime.Now.ToString("HH:mm:ss"), true);
             AppendLineToChatHistory(System.Drawing.FontStyle.Regular, message.TrimEnd('\r', '\n'), true);
-            ClearInputLine();
+            if (clearInput) ClearInputLine();
         }
 
         private Connection ServerConnection()

@@ -176,10 +176,10 @@ namespace PK10
             SendMsgHelper.Send(names, text, picture, WX_Conf.delay * 1000, true, WX_Conf.x, WX_Conf.y);
         }
 
-        /// <summary>Sends the lines as one message to the program's own chat room.</summary>
+        /// <summary>Sends the lines as one message to the program's own chat room; what the user is typing stays.</summary>
         public void Soft_Send(List<string> messages)
         {
-            chatApplication.SendMessage(string.Concat(messages));
+            chatApplication.SendMessage(string.Concat(messages), false);
         }
     }
 }
