@@ -254,10 +254,9 @@ namespace PK10
                 int _day = 0;
                 while (_day < Plancycle)
                 {
-                    // The row for this draw does not exist yet, so the plan is pending. There is
-                    // no break, so this branch repeats until _day reaches Plancycle, leaving
-                    // str[2] equal to Plancycle and str[3] naming the cycle's last period.
-                    // Example: start 700 with Plancycle 3 ends as "第3期 - 702期进行中...".
+                    // The row for this draw does not exist yet, so the plan is pending. The
+                    // branch breaks at once, leaving str[2] and str[3] naming the draw awaited.
+                    // Example: start 700 with Plancycle 3 and 700 missed gives "第2期 - 701期进行中...".
                     if (_ball + _day >= show_data.Rows.Count)
                     {
                         str[4] = "等开中";
@@ -268,6 +267,7 @@ namespace PK10
                         // Never reset to false. Only the last plan can reach this branch, because
                         // _ball then moves past the end of the table.
                         is127 = true;
+                        break;
 
                     }
                     else
