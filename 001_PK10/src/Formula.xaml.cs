@@ -57,6 +57,7 @@ namespace PK10
         /// by any error.
         /// </summary>
         private bool isStop = false;
+        private volatile int searchGen;
         /// <summary>
         /// Coordinating thread of the latest search; Stop and any error abort it.
         /// </summary>
@@ -74,6 +75,7 @@ namespace PK10
             public int DMnum { get; set; }
             public int Plancycle { get; set; }
             public string Planname { get; set; }
+            public int Gen { get; set; }
         }
         public Formula()
         {
@@ -94,7 +96,7 @@ namespace PK10
         private void searchbutton_Click(object sender, RoutedEventArgs e)
         {
             //计划筛选变化
-            Gongshi_arraylist.Clear();
+            lock (Gongshi_arraylist) { searchGen++; Gongshi_arraylist.Clear(); }
             Gongshi_listView.ItemsSource = null;
             int num = Convert.ToInt32((Number_comboBox.SelectedItem as ComboBoxItem).Content);
             // Combo contents are numeric strings from the XAML, such as "70%", so the percent sign
@@ -118,6 +120,7 @@ namespace PK10
             param.DMnum = DMnum;
             param.Plancycle = Plancycle;
             param.Planname = Planname;
+            param.Gen = searchGen;
             searchProgressBar.Value = 0;
             searchProgressBar.Minimum = 0;
             searchProgressBar.Maximum = num;
@@ -158,8 +161,8 @@ namespace PK10
                 searchbutton.Dispatcher.Invoke(new Action(() => { searchbutton.IsEnabled = true; }));
                 searchProgressBar.Dispatcher.Invoke(new Action(() => { searchProgressBar.Visibility = Visibility.Hidden; }));
                 alertTextBlock.Dispatcher.Invoke(new Action(() => { alertTextBlock.Visibility = Visibility.Hidden; }));
-                tt.Abort();
-                isStop = true;}
+                isStop = true;
+                tt.Abort();}
         }
 
         /// <summary>
@@ -174,12 +177,13 @@ namespace PK10
             int DMnum = (param as GongshisearchParam).DMnum;
             int Plancycle = (param as GongshisearchParam).Plancycle;
             string Planname = (param as GongshisearchParam).Planname;
+            int gen = (param as GongshisearchParam).Gen;
             UpdateGongshiListDelegate update = new UpdateGongshiListDelegate(updategongshilist);
 
             int startgongshi = 0;
 
             DotNet.Utilities.RandomHelper ps = new DotNet.Utilities.RandomHelper();
-            while (startgongshi < 1 && !isStop)
+            while (startgongshi < 1 && !isStop && gen == searchGen)
             {
                 int[] seeds;
                 // For these four plans, seeds are drawn from 0-999 and reduced modulo 256, while
@@ -277,10 +281,16 @@ namespace PK10
                     string[] planarr = new string[] {startgongshi.ToString(),string.Join("-",strseeds.Split(',').Select(p=>Convert.ToInt32(p).ToString("X2")).ToArray()),
                         gongshirate.ToString("F2"), plancount.ToString(), (plancount - cuocount).ToString(), maxzhongmax.ToString()
                         ,maxcuomax.ToString(),curzhong.ToString(),curcuo.ToString()};
-                    Gongshi_arraylist.Add(planarr);
-                    // Hands the whole shared list to the UI thread and waits while the view is
-                    // rebuilt from it.
-                    this.Dispatcher.Invoke(update, System.Windows.Threading.DispatcherPriority.Background, new object[] { Gongshi_arraylist });
+                    ArrayList snapshot;
+                    lock (Gongshi_arraylist)
+                    {
+                        if (gen != searchGen) break;
+                        Gongshi_arraylist.Add(planarr);
+                        snapshot = new ArrayList(Gongshi_arraylist);
+                    }
+                    // Hands a copy of the whole shared list to the UI thread and waits while the
+                    // view is rebuilt from it.
+                    this.Dispatcher.Invoke(update, System.Windows.Threading.DispatcherPriority.Background, new object[] { snapshot });
                 }
             }
             }
