@@ -262,6 +262,7 @@ namespace PK10
                 string curseed = show_data.Rows[show_data.Rows.Count - 1]["qishu"].ToString();
                 int starti = Convert.ToInt32(curseed) + 1;
                 int endi = starti + Plancycle - 1;
+                onerow[0] = starti.ToString();
                 onerow[1] = starti + " - " + endi + "期";
                 onerow[2] = "1";
                 onerow[3] = "第1期 - " + starti + "期进行中...";
