@@ -470,9 +470,14 @@ namespace PK10
                 selfplan_textBlock.Width = (max_width + 20) > 880 ? (max_width + 20) : 880;
                 selfplan_textBlock.Document.Blocks.Add(para);
             }
-            catch (Exception )
+            catch (Exception ex)
             {
-
+                Xceed.Wpf.Toolkit.MessageBox Errmsg = new Xceed.Wpf.Toolkit.MessageBox();
+                Errmsg.Caption = "消息提示";
+                Errmsg.Text = "自拟计划显示失败：" + ex.Message;
+                Errmsg.Width = 300;
+                Errmsg.Style = (Style)Resources["messageBoxStyle"];
+                Errmsg.ShowDialog();
             }
         }
 
