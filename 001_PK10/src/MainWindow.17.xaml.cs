@@ -54,7 +54,7 @@ namespace PK10
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -81,8 +81,8 @@ namespace PK10
             dialog.CheckPathExists = true;
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                // Any exception thrown while saving is caught and discarded. The handler then
-                // returns as if the export had finished.
+                // Any exception thrown while saving is caught and its message is shown to the
+                // user.
                 try
                 {
                     // The analysis name picks which of three grids is saved. A name that is not
@@ -128,7 +128,7 @@ namespace PK10
                 }
                 catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }              
             }
         }
@@ -221,6 +221,7 @@ namespace PK10
             // instead of layering a new one on top.
             this.chart.Titles.Clear();
             this.chart.Series.Clear();
+            this.chart.AxesX.Clear();
             this.chart.Titles.Add(title);
 
             // The new X axis has its labels turned on, so the "01"–"10" labels on the data points
