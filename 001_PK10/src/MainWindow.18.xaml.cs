@@ -62,13 +62,14 @@ namespace PK10
             chart.Series.Clear();
             chart.Titles.Add(uno);
 
-            // A new X axis with labels enabled is appended to chart.AxesX on every call. This is
-            // what makes the AxisXLabel texts 01 to 10, set on the points below, show under the
-            // columns.
+            // Earlier X axes are removed and a new X axis with labels enabled is added to
+            // chart.AxesX on every call. This is what makes the AxisXLabel texts 01 to 10, set on
+            // the points below, show under the columns.
             Axis axisX = new Axis();
             AxisLabels axisLabels_M = new AxisLabels();
             axisLabels_M.Enabled = true;
             axisX.AxisLabels = axisLabels_M;
+            chart.AxesX.Clear();
             chart.AxesX.Add(axisX);
 
             /************************数据***************************/
@@ -115,20 +116,19 @@ namespace PK10
             dataPoint_m_Today_8.AxisXLabel = "09";
             dataPoint_m_Today_9.AxisXLabel = "10";
 
-            // Zero stays in place whenever a scan ends without a match, which happens when a
-            // number never appears in the scanned column or the table is empty. It is also the
-            // value a number gets when it appeared in the newest row, since that match happens at
-            // i = 0.
-            dataPoint_m_Today_0.YValue = 0;
-            dataPoint_m_Today_1.YValue = 0;
-            dataPoint_m_Today_2.YValue = 0;
-            dataPoint_m_Today_3.YValue = 0;
-            dataPoint_m_Today_4.YValue = 0;
-            dataPoint_m_Today_5.YValue = 0;
-            dataPoint_m_Today_6.YValue = 0;
-            dataPoint_m_Today_7.YValue = 0;
-            dataPoint_m_Today_8.YValue = 0;
-            dataPoint_m_Today_9.YValue = 0;
+            // The row count stays in place whenever a scan ends without a match, which happens
+            // when a number never appears in the scanned column or the table is empty. A number
+            // that appeared in the newest row gets 0, since that match happens at i = 0.
+            dataPoint_m_Today_0.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_1.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_2.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_3.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_4.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_5.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_6.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_7.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_8.YValue = pk10_datatable.Rows.Count;
+            dataPoint_m_Today_9.YValue = pk10_datatable.Rows.Count;
             //数值是几，就表示几期没开出，也就是遗漏就是几
             //我们在这里进行遗漏计算
 
@@ -278,7 +278,7 @@ namespace PK10
                     break;
                 // Second position, column ball_2, using the same ten scans as above. The header
                 // must match this label exactly; if it matches no label, no case runs and all ten
-                // points keep their zero.
+                // points keep their starting value.
                 case "亚军遗漏分析":
                     // Example: if number 1 last appeared in ball_2 three rows before the newest, i
                     // reaches 3 at that row and the point reads 3. Had it appeared in the newest
@@ -763,7 +763,7 @@ namespace PK10
                     for (int i = 0; i < pk10_datatable.Rows.Count; i++)
                     {
                         // Last scan of ball_5. A match anywhere gives a value between 0 and
-                        // Rows.Count - 1; no match leaves 0.
+                        // Rows.Count - 1; no match leaves Rows.Count.
                         if (pk10_datatable.Rows[pk10_datatable.Rows.Count - 1 - i]["ball_5"].ToString() == "10")
                         {
                             dataPoint_m_Today_9.YValue = i;
@@ -776,8 +776,8 @@ namespace PK10
 
                 // Sixth position, column ball_6.
                 case "第六名遗漏分析":
-                    // YValue receives i, and i stays below Rows.Count, so every count shown lies
-                    // between 0 and one less than the number of rows.
+                    // YValue receives i, and i stays below Rows.Count, so every count from a match
+                    // lies between 0 and one less than the number of rows.
                     for (int i = 0; i < pk10_datatable.Rows.Count; i++)
                     {
                         if (pk10_datatable.Rows[pk10_datatable.Rows.Count - 1 - i]["ball_6"].ToString() == "1")
@@ -840,7 +840,7 @@ namespace PK10
                     {
                         // A single row supplies the newest entry for every number it contains, so
                         // in each column exactly one number can have a count of 0 from a match at
-                        // i = 0, besides any that stay 0 because they were never found.
+                        // i = 0.
                         if (pk10_datatable.Rows[pk10_datatable.Rows.Count - 1 - i]["ball_6"].ToString() == "6")
                         {
                             dataPoint_m_Today_5.YValue = i;
@@ -901,7 +901,7 @@ namespace PK10
                 // Seventh position, column ball_7.
                 case "第七名遗漏分析":
                     // The costliest scan is for a number that never appears in ball_7: the loop
-                    // reads every row before ending, and the point keeps 0.
+                    // reads every row before ending, and the point keeps Rows.Count.
                     for (int i = 0; i < pk10_datatable.Rows.Count; i++)
                     {
                         if (pk10_datatable.Rows[pk10_datatable.Rows.Count - 1 - i]["ball_7"].ToString() == "1")
@@ -1386,8 +1386,8 @@ namespace PK10
 
                     }
                     // With no default label, a header that matches none of the ten labels skips
-                    // every scan, yet the chart is still built with ten zero points and that
-                    // header as its title.
+                    // every scan, yet the chart is still built with ten points at the row count
+                    // and that header as its title.
                     break;
             }
             // Points are added in number order, so the X axis runs from 01 to 10 left to right in
