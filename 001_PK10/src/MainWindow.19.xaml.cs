@@ -104,6 +104,7 @@ namespace PK10
             // and the one series built below; without Series.Clear each click would add another
             // line beside the old ones.
             chart.Series.Clear();
+            chart.AxesX.Clear();
             chart.Titles.Add(title);
             //创建与添加标签
             Axis isxaxis = new Axis();
