@@ -485,8 +485,8 @@ namespace PK10
 		/// </summary>
 		private void update_tongjifenxi()
         {
-            // Any exception thrown while drawing is caught below and discarded, so the caller gets
-            // no sign that a chart failed.
+            // Any exception thrown while drawing is caught below and its message is shown to the
+            // user, so a chart that failed is reported.
             try
             {
                 // Both null and the empty string mean there is no choice, so nothing is drawn.
@@ -850,7 +850,7 @@ namespace PK10
             }
             catch(Exception ex)
             {
-                
+                System.Windows.MessageBox.Show(ex.Message);
             }
         }
 		
