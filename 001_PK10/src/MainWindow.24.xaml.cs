@@ -1330,15 +1330,20 @@ namespace PK10
         /// </summary>
         private void copyThread()//copy function
         {
-            // Item 0 seeds the string so no leading comma appears. This requires the list to hold
-            // at least one item, since reading index 0 of an empty item collection throws.
-            string allresultstring = searchresultListBox.Items[0].ToString();
-            // The loop starts at 1 because item 0 is already in place, and each later item is
-            // prefixed with a comma.
-            for (int i = 1; i < searchresultListBox.Items.Count; i++)
+            string allresultstring = null;
+            // The list box belongs to the UI thread, so its items are read through the Dispatcher.
+            Dispatcher.Invoke((Action)(() =>
             {
-                allresultstring = allresultstring + "," + searchresultListBox.Items[i].ToString();
-            }
+                // Item 0 seeds the string so no leading comma appears. This requires the list to hold
+                // at least one item, since reading index 0 of an empty item collection throws.
+                allresultstring = searchresultListBox.Items[0].ToString();
+                // The loop starts at 1 because item 0 is already in place, and each later item is
+                // prefixed with a comma.
+                for (int i = 1; i < searchresultListBox.Items.Count; i++)
+                {
+                    allresultstring = allresultstring + "," + searchresultListBox.Items[i].ToString();
+                }
+            }));
 
             // The clipboard can be set only from a single-threaded apartment thread, which the
             // worker running copyThread is not, so the write is sent to the window's Dispatcher.
