@@ -417,9 +417,9 @@ namespace PK10
                 else
                 {
                     DirectoryInfo dirs = new DirectoryInfo(d);
-                    // A subfolder that holds files is emptied recursively first, because
+                    // A subfolder that holds files or folders is emptied recursively first, because
                     // Directory.Delete without the recursive flag only removes an empty directory.
-                    if (dirs.GetFiles().Length != 0)
+                    if (dirs.GetFileSystemInfos().Length != 0)
                     {
                         DeleteFolder(dirs.FullName);//递归删除子文件夹，在循环过程中会依次删除最里层的空文件夹 
                     }
@@ -694,7 +694,8 @@ namespace PK10
 
             catch (Exception e)
             {
-
+                notifyIcon.BalloonTipText = "计划更新失败：" + e.Message;
+                notifyIcon.ShowBalloonTip(2000);
             }
         }
 
@@ -832,7 +833,8 @@ namespace PK10
             }
             catch (Exception e)
             {
-
+                notifyIcon.BalloonTipText = "计划更新失败：" + e.Message;
+                notifyIcon.ShowBalloonTip(2000);
             }
         }
     }
