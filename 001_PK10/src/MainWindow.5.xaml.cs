@@ -282,10 +282,9 @@ namespace PK10
                 int indexs = 0;
                 while (indexs < Plancycle)
                 {
-                    // Runs once the cycle reaches past the last row. Every later pass also lands
-                    // here, so indexs climbs to Plancycle and RowsP[2] and RowsP[3] end with the
-                    // cycle's last period. That period is computed rather than read from the
-                    // table.
+                    // Runs once the cycle reaches past the last row. RowsP[2] and RowsP[3] then
+                    // show the first undrawn period and the cycle loop ends. That period is
+                    // computed rather than read from the table.
                     if ((ss + indexs) >= show_data.Rows.Count)//无最新期挂
                     {
                         RowsP[4] = "等开中";
@@ -297,6 +296,7 @@ namespace PK10
                         RowsP[3] = "第" + indexs + "期 - " + nowqs.ToString() + "期进行中...";
                         // Tells the code after the main loop that a pending row already exists.
                         NewFlag = true;
+                        break;
                     }
                     else//有最新期开并挂
                     {
