@@ -112,8 +112,9 @@ namespace PK10
                 if(!selectedplans.Contains(tvitem.Header.ToString()))
                 selectedplans.Add(tvitem.Header.ToString());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.MessageBox.Show(ex.Message);
             }
 
         }
