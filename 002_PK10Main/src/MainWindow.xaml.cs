@@ -747,11 +747,17 @@ namespace PK10.Main
                 if (myStream != null)
                 {
                     if (notifyIcon != null)
+                    {
+                        System.Drawing.Icon oldIcon = notifyIcon.Icon;
                         notifyIcon.Dispose();
+                        if (oldIcon != null)
+                            oldIcon.Dispose();
+                    }
 
                     notifyIcon = new System.Windows.Forms.NotifyIcon();
                     notifyIcon.Text = Conf.AppTitle;
                     notifyIcon.Icon = new System.Drawing.Icon(myStream);
+                    myStream.Dispose();
                     notifyIcon.Visible = true;
                     notifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(notifyIcon_MouseClick);
 
@@ -1385,6 +1391,7 @@ namespace PK10.Main
             //do_upyun
             if (IsNeedSend)
             {
+                IsNeedSend = false;
                 //配置发送
                 do_Send();
                 //云端上传
@@ -1547,6 +1554,8 @@ namespace PK10.Main
                                 //图片
                                 File.Delete(Conf.pk10_QQ_send_img);
                                 bitmap.Save(Conf.pk10_QQ_send_img);
+                                bitmap.Dispose();
+                                font.Dispose();
                                 QqWxSendmsg.sendmsg("1", group, "", Conf.pk10_QQ_send_img, QQ_send_action, int.Parse(QQ_send_intevl));
 
                             }
@@ -1632,6 +1641,8 @@ namespace PK10.Main
                                 //图片
                                 File.Delete(Conf.pk10_Wx_send_img);
                                 bitmap.Save(Conf.pk10_Wx_send_img);
+                                bitmap.Dispose();
+                                font.Dispose();
                                 QqWxSendmsg.sendmsg("2", group, "", Conf.pk10_Wx_send_img, WX_send_action, int.Parse(WX_send_intevl));
 
                             }
@@ -1723,6 +1734,8 @@ namespace PK10.Main
                                 //图片
                                 File.Delete(Conf.pk10_IS_send_img);
                                 bitmap.Save(Conf.pk10_IS_send_img);
+                                bitmap.Dispose();
+                                font.Dispose();
                                 QqWxSendmsg.sendmsg_is("2", group, "", Conf.pk10_IS_send_img, IS_send_action, int.Parse(IS_send_intevl), IS_send_type);
 
                             }
@@ -1733,7 +1746,8 @@ namespace PK10.Main
             }
             catch (Exception exp)
             {
-
+                AppLog.Info("====send error====" + exp.Message);
+                this.Dispatcher.BeginInvoke(new Action(() => InitNotify("消息发送失败", exp.Message, true)));
             }
             //
             string is_dc_path = IniFiles.instance.IniReadvalue("Yun_set", "is_dc_path");
@@ -1749,7 +1763,6 @@ namespace PK10.Main
 
                 }
             }
-            IsNeedSend = false;
         }
         /// <summary>
         /// 改颜色
@@ -1967,7 +1980,12 @@ namespace PK10.Main
         {
             if (this.xtfasx.Visibility == Visibility.Visible)
             {
-                int dqhao = int.Parse(this.num_xt_fa_input.Text);
+                int dqhao;
+                if (!int.TryParse(this.num_xt_fa_input.Text, out dqhao))
+                {
+                    System.Windows.MessageBoxx.Info("系统方案是1-200之间的数字", null);
+                    return;
+                }
 
                 if (int.Parse(defamin.Xtfa_id) != dqhao)
                 {
@@ -2976,7 +2994,7 @@ namespace PK10.Main
                 {
                     if (fast_s.Count - 1 > 0)
                     {
-                        ycclist_min.Add("共验证" + System.Convert.ToDouble(fast_s.Count - 1 < 0 ? 0 : fast_s.Count - 1) + "计划,错" + cuowu + "次,命中率:" + System.Convert.ToDouble((fast_s.Count - 1 - cuowu) * 100 / (fast_s.Count - 1)) + "%");
+                        ycclist_min.Add("共验证" + System.Convert.ToDouble(fast_s.Count - 1 < 0 ? 0 : fast_s.Count - 1) + "计划,错" + cuowu + "次,命中率:" + System.Math.Round((fast_s.Count - 1 - cuowu) * 100d / (fast_s.Count - 1), 2) + "%");
                     }
                     else
                     {
@@ -3057,7 +3075,7 @@ namespace PK10.Main
             if (Richtext_fjshuangmainxx == "1")
             {
                 string p3mstring = "";
-                if (plistcl == null) plistcl = pk10DB.Getpk10_p_history_ws(1, 10, 0, int.Parse(Richtext_zjqsxs_all));
+                if (plistcl == null || plistcl.Count == 0) plistcl = pk10DB.Getpk10_p_history_ws(1, 10, 0, int.Parse(Richtext_zjqsxs_all));
 
                 List<Esss_SmNew> mmm_sjklc = Page_SmNew.main_jishu(plistcl);
                 if (mmm_sjklc != null && mmm_sjklc.Count > 0)
@@ -3413,6 +3431,7 @@ namespace PK10.Main
                 string[] treenameArray = name.Split(',');
                 if (treenameArray.Length != 2)
                 {
+                    IS_main_dowork = false;
                     return;
                 }
                 string treetag = treenameArray[0];
@@ -3428,6 +3447,7 @@ namespace PK10.Main
                         UTabItam item = Tablist[treetag];
                         if (tab_Main.SelectedItem == item)
                         {
+                            IS_main_dowork = false;
                             return;
                         }
                         UTabItamselected = item;
