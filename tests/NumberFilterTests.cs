@@ -18,6 +18,7 @@ namespace PK10.Tests
             var kill = ProcessZh.process_zh("1!冠军:0^01|2!亚军:1^01,02,03,04,05,06,07,08,09,10", null);
             Assert.Equal("亚军杀码错误,杀码不能全杀！", kill.Msg);
             Assert.Empty(kill.Datas);
+            Assert.Equal("1V10龙虎杀码错误,杀码不能全杀！", ProcessZh.process_zh("13!1V10龙虎:1^龙,虎", null).Msg);
         }
     }
 }

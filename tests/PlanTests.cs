@@ -2,6 +2,7 @@ using PK10.Main;
 using PK10.Main.conf;
 using PK10.Main.enty;
 using PK10.Main.Util;
+using System;
 using System.Linq;
 using Xunit;
 
@@ -39,7 +40,7 @@ namespace PK10.Tests
             var score = ProcessZh.Get_ZXfan_Dan(plan, fa, 100, "0");
             Assert.Equal(hits, score.GongDui);
             Assert.Equal(closed - hits, score.GongCuo);
-            Assert.Equal(hits * 100 / closed, score.ZunQueLu);
+            Assert.Equal(Math.Round(hits * 100d / closed, 2), score.ZunQueLu);
         }
 
         [Fact]

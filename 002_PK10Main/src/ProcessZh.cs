@@ -70,7 +70,7 @@ namespace PK10.Main
 				//有一个注码条件全杀,直接退出
 				string[] tmphms = iskhms [1].Split (',');
 				// Rejects an exclusion that would leave nothing: at positions 1 to 10 all ten
-				// numbers listed, at positions 11 and 12 nine values, above 13 both of the two
+				// numbers listed, at positions 11 and 12 nine values, from 13 up both of the two
 				// values.
 				if (int.Parse (postion) < 11 && int.Parse (isnott) == 1 && tmphms.Length == 10) {
 
@@ -86,7 +86,7 @@ namespace PK10.Main
 					ent_pro.Datas = ret_datas;
 					return ent_pro; 
 				}
-				if (int.Parse (postion) > 13 &&int.Parse (isnott) == 1 && tmphms.Length == 2) {
+				if (int.Parse (postion) > 12 &&int.Parse (isnott) == 1 && tmphms.Length == 2) {
 
 					ent_pro.State = true;
 					ent_pro.Msg = name + "杀码错误,杀码不能全杀！";
@@ -1058,9 +1058,8 @@ namespace PK10.Main
 				if (cjq.Count - 1 == 0) {
 					one.ZunQueLu = 100d;
 				} else {
-					// Integer division before the conversion to double: 21*100/29 gives 72, not
-					// 72.41.
-					one.ZunQueLu = zsfs1 * 100 / (cjq.Count - 1);
+					// Division in double keeps the fraction to two places: 21*100/29 gives 72.41.
+					one.ZunQueLu = Math.Round (zsfs1 * 100d / (cjq.Count - 1), 2);
 				}
 				// Draws already spent on the open forecast; Last throws InvalidOperationException
 				// when cjq is empty.
@@ -1145,7 +1144,7 @@ namespace PK10.Main
 			if (listzjh_pc.Count - 1 == 0) {
 				ret_fas.ZunQueLu = 100d;
 			} else {
-				ret_fas.ZunQueLu = zsfs1 * 100 / (listzjh_pc.Count - 1);
+				ret_fas.ZunQueLu = Math.Round (zsfs1 * 100d / (listzjh_pc.Count - 1), 2);
 			}
 			ret_fas.YiKai = listzjh_pc.Last ().Ykqis;
 			return ret_fas;
