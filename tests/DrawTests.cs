@@ -28,6 +28,8 @@ namespace PK10.Tests
             var list = d.Skip(2).Concat(new[] { new Pk10_Enty { Qh = "700009", Time = d[0].Time, Zjhm = "1,2,3" }, new Pk10_Enty { Qh = "", Time = "", Zjhm = d[0].Zjhm } }).ToList();
             pk10DB.InserIntoPk10_List(list);
             Assert.Equal(new[] { "700003", "700004", "700005" }, Qhs(10));
+            pk10DB.InserIntoPk10_List(list.Skip(3).ToList());
+            Assert.Equal(new[] { "700003", "700004", "700005" }, Qhs(10));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using PK10.Main;
 using PK10.Main.enty;
 using PK10.Main.Util;
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -21,6 +22,11 @@ namespace PK10.Tests
             Assert.True(pk10DB.Save_Pk10_YHFAJH(p));
             var got = pk10DB.Getpk10_YHFAJH_Dq("Tree_2_d_3");
             Assert.Equal(new[] { "6", "1", "5", "20" }, new[] { got.Qis, got.Mas, got.Xtfa_id, got.Zxfa_id });
+
+            // a play whose formula was linked before its plan was saved
+            pk10DB.Save_TreeTag_ZXfa(new Pk10_TreeTag_ZXfa { Tree_tag = "Tree_2_d_4", Zxfa_id = "20" });
+            Assert.True(pk10DB.Save_Pk10_YHFAJH(new Pk10_YHFAJH("Tree_2_d_4", "4", "1", "5", "20", "0")));
+            Assert.NotNull(pk10DB.Getpk10_YHFAJH_Dq("Tree_2_d_4"));
         }
 
         [Fact]
@@ -49,6 +55,8 @@ namespace PK10.Tests
             Assert.Equal(new object[] { 10001, "A1-B2-C3-D4-E5-F6" }, new object[] { f.FaBh, f.GongShi });
             Assert.Equal(10001, pk10DB.GetZX_Fa("1", "A1-B2-C3-D4-E5-F6").FaBh);
             Assert.Equal(10001, pk10DB.Getpkdd_Fa("1").Count);
+            pk10DB.InserInto_Pk10_FA_one(new List<string> { "A1-B2-C3-D4-E5-F7" }, 10099, "1");
+            Assert.Equal(10002, pk10DB.Getpkdd_Fa("1").Count);
 
             var tz = new Pk10_TreeTag_ZXfa { Tree_tag = "Tree_1_d_3", Zxfa_id = "10001" };
             Assert.True(pk10DB.Save_TreeTag_ZXfa(tz));

@@ -252,14 +252,13 @@ namespace PK10.Main.Util
         /// <param name="ptlist"></param>
         public static void InserIntoPk10_List(List<Pk10_Enty> ptlist)
         {
-            // Replaces the whole history: every stored draw is deleted before the list is written.
+            // Replaces the whole history: every stored draw is deleted once the first draw is
+            // accepted, so a list with no valid draw leaves the history as it is.
             SQLiteDBHelper db = new SQLiteDBHelper();
-            string sql = "delete from pk10JL ";
-            db.ExecuteNonQuery(sql, null);
 
             // Each accepted draw adds a " select ... union all " fragment; the trailing " union
             // all " is 11 characters, which is why batches are cut back by 11 before they run.
-            sql = " INSERT INTO pk10JL(qh,time,p_1,p_2,p_3,p_4,p_5,p_6,p_7,p_8,p_9,p_10) ";
+            string sql = " INSERT INTO pk10JL(qh,time,p_1,p_2,p_3,p_4,p_5,p_6,p_7,p_8,p_9,p_10) ";
             int index = 0;
             foreach (var item in ptlist)
             {
@@ -288,6 +287,8 @@ namespace PK10.Main.Util
                     
                     sql = " INSERT INTO pk10JL(qh,time,p_1,p_2,p_3,p_4,p_5,p_6,p_7,p_8,p_9,p_10) ";
                 }
+                if (index == 0)
+                    db.ExecuteNonQuery("delete from pk10JL ", null);
                 // The where clause skips a period already present in pk10JL, so a period repeated
                 // in the list is not stored again by a later batch.
                 sql = sql + " select  '" + Sql_Str(qh) + "','" + Sql_Str(time) + "','" + Convert.ToInt32(zj_nmstr[0]) + "','" + Convert.ToInt32(zj_nmstr[1]) + "','" + Convert.ToInt32(zj_nmstr[2]) + "','" + Convert.ToInt32(zj_nmstr[3]) + "','" + Convert.ToInt32(zj_nmstr[4]) + "','" + Convert.ToInt32(zj_nmstr[5]) + "','" + Convert.ToInt32(zj_nmstr[6]) + "','" + Convert.ToInt32(zj_nmstr[7]) + "','" + Convert.ToInt32(zj_nmstr[8]) + "','" + Convert.ToInt32(zj_nmstr[9])+ "' where '"+Sql_Str(qh)+"' not in (select qh from pk10jl)  union all ";
@@ -297,8 +298,10 @@ namespace PK10.Main.Util
             {
                 sql = sql.Substring(0, sql.Length - 11);
             }
-            // The last partial batch is trimmed the same way and always executed after the loop.
-            db.ExecuteNonQuery_More(sql);
+            // The last partial batch is trimmed the same way and executed after the loop when at
+            // least one draw was accepted.
+            if (index > 0)
+                db.ExecuteNonQuery_More(sql);
         }
         /// <summary>
         /// 获取开奖记录
@@ -554,7 +557,7 @@ namespace PK10.Main.Util
 
                 // A batch is cut each time the running id reaches a multiple of 100, so batch
                 // limits follow id values rather than the number of rows in the call.
-                if (fa_id % 100 == 0)
+                if (fa_id % 100 == 0 && sql != " INSERT INTO pk10_FA(lx,fa_id,fa) ")
                 {
                     if (sql.Length > 10)
                     {
@@ -958,9 +961,9 @@ namespace PK10.Main.Util
         }
         public static bool Save_Pk10_YHFAJH( Pk10_YHFAJH yhfajh)
         {
-            // The update-or-insert choice depends on whether pk10_TreeTag_ZXfa has any link for
-            // this tag, not on a row in pk10_YHFAJH.
-            string sql = "select count(*) from pk10_TreeTag_ZXfa where tree_tag =@tree_tag";
+            // The update-or-insert choice depends on whether pk10_YHFAJH already has a row for
+            // this tag.
+            string sql = "select count(*) from pk10_YHFAJH where tree_tag =@tree_tag";
             bool b = false;
             SQLiteDBHelper db = new SQLiteDBHelper();
             using (SQLiteDataReader dr = db.ExecuteReader(sql, new SQLiteParameter[] { new SQLiteParameter("@tree_tag", yhfajh.Tree_tag) }))
