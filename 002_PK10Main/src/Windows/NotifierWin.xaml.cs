@@ -37,9 +37,9 @@ namespace PK10.Main.Windows
             List<string> urllist = GetUrlList(content);
             foreach (var item in urllist)
             {
-                var str = item.Split('^');
-                // A segment is shown only if it splits into exactly two parts, so text that itself
-                // holds a caret is not shown.
+                var str = item.Split(new char[] { '^' }, 2);
+                // A segment is shown only if it splits into exactly two parts. It is split at its
+                // first caret only, so text that itself holds a caret is shown whole.
                 if (str.Length == 2)
                 {
                     if (str[0] == "T") this.txcont.Inlines.Add(str[1]);
