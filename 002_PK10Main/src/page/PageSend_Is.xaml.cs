@@ -529,6 +529,10 @@ namespace PK10.Main.page
             System.Threading.Tasks.Task<List<string>> slowTask = System.Threading.Tasks.Task<List<string>>.Factory.StartNew(() => qutil.getISlist());
             await slowTask;
             List<string> wccname_itemsList = slowTask.Result;
+            if (wccname_itemsList == null)
+            {
+                return;
+            }
             if (wccname_itemsList != null)
             {
                 // The loop walks backwards so RemoveAt does not shift the indexes still to be
@@ -536,9 +540,9 @@ namespace PK10.Main.page
                 for (int i = wccname_itemsList.Count - 1; i >= 0; i--)
                 {
                     string ccname_item = wccname_itemsList[i];
-                    // A name is excluded when Conf.APP_Qq_close contains a comma followed by that
-                    // name, found by a substring search.
-                    if (Conf.APP_Qq_close.IndexOf("," + ccname_item ?? "") > -1)
+                    // A name is excluded when it appears as a whole comma-separated entry in
+                    // Conf.APP_Qq_close.
+                    if (("," + Conf.APP_Qq_close + ",").IndexOf("," + ccname_item + ",") > -1)
                     {
                         wccname_itemsList.RemoveAt(i);
                     }
@@ -678,9 +682,12 @@ namespace PK10.Main.page
                         // The text is drawn with the chosen font, background and text colour. Any
                         // earlier image at Conf.pk10_IS_send_img is deleted before the new bitmap
                         // is saved there, and that path is then handed to sendmsg_is.
-                        Bitmap bitmap2 = TextToImage.TextToBitmap(nr1, stringFont, fengcolor, zitiColor);
-                        System.IO.File.Delete(Conf.pk10_IS_send_img);
-                        bitmap2.Save(Conf.pk10_IS_send_img);
+                        using (stringFont)
+                        using (Bitmap bitmap2 = TextToImage.TextToBitmap(nr1, stringFont, fengcolor, zitiColor))
+                        {
+                            System.IO.File.Delete(Conf.pk10_IS_send_img);
+                            bitmap2.Save(Conf.pk10_IS_send_img);
+                        }
                         QqWxSendmsg.sendmsg_is("1", ycc_itemsList2, "", Conf.pk10_IS_send_img, IS_send_action, Int32.Parse(IS_send_intevl),ISsendType);
                     }
                 }
