@@ -619,10 +619,10 @@ namespace PK10.Main.page
                 for (int ccan = rests.Count - 1; ccan >= 0; ccan--)
                 {
                     string s = rests[ccan];
-                    // A name is excluded when Conf.APP_Wx_close contains it preceded by a comma,
-                    // as in ",name". The loop runs backwards so RemoveAt does not shift indices
+                    // A name is excluded when it appears as a whole comma-separated entry in
+                    // Conf.APP_Wx_close. The loop runs backwards so RemoveAt does not shift indices
                     // still to be visited.
-                    if (Conf.APP_Wx_close.IndexOf("," + s) > -1)
+                    if (("," + Conf.APP_Wx_close + ",").IndexOf("," + s + ",") > -1)
                     {
                         rests.RemoveAt(ccan);
                     }
@@ -632,6 +632,7 @@ namespace PK10.Main.page
             // The filtered fetch result becomes the available list. The chosen names are then
             // removed from it so the two lists stay disjoint. Example: fetched [A,B,C] and chosen
             // [B,D] give chosen [B] and available [A,C].
+            if (rests == null) return;
             wccitemsList = rests;
 
             //移除已选择的
@@ -782,12 +783,14 @@ richtextlist.Document.ContentEnd
                             // main_com4's.
                             System.Drawing.Color nColorBack = ColorTranslator.FromHtml(backolor);
                             System.Drawing.Color nColorfore = ColorTranslator.FromHtml(forecolor);
-                            System.Drawing.Bitmap img = TextToImage.TextToBitmap(cont, newf, nColorfore, nColorBack);
-
-                            // The image path is reused on every send. Any old file is deleted
-                            // before saving, and File.Delete does nothing when the file is absent.
-                            File.Delete(Conf.pk10_Wx_send_img);
-                            img.Save(Conf.pk10_Wx_send_img);
+                            using (newf)
+                            using (System.Drawing.Bitmap img = TextToImage.TextToBitmap(cont, newf, nColorfore, nColorBack))
+                            {
+                                // The image path is reused on every send. Any old file is deleted
+                                // before saving, and File.Delete does nothing when the file is absent.
+                                File.Delete(Conf.pk10_Wx_send_img);
+                                img.Save(Conf.pk10_Wx_send_img);
+                            }
 
                             QqWxSendmsg.sendmsg("2", wccitemsList, "", Conf.pk10_Wx_send_img, kj_action, int.Parse(kj_timeout));
                         }
