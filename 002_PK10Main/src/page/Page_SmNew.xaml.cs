@@ -30,6 +30,7 @@ namespace PK10.Main.page
         /// </summary>
         private int Yanchi_qs = -1;
         private int Tongji_qs = -1;
+        private int load_version = 0;
         List<Esss_SmNew> smlist = new List<Esss_SmNew>();
         /// <summary>
         /// Chart X values, one per position: 1, 3, 5 … 19, filled in the constructor and read by
@@ -70,10 +71,11 @@ namespace PK10.Main.page
                 this.smlist.Clear();
                 this.Yanchi_qs = Yanchi_qs_in;
                 this.Tongji_qs = Tongji_qs_in;
+                int version = ++this.load_version;
 
                 // The database read runs on the thread pool. The await resumes on the page's
                 // dispatcher context, so the label updates below run on the UI thread.
-                var slowTask = Task<List< Pk10_Enty >>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 10, this.Yanchi_qs, this.Tongji_qs));
+                var slowTask = Task<List< Pk10_Enty >>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 10, Yanchi_qs_in, Tongji_qs_in));
                 await slowTask;
                 var data_list = slowTask.Result;
 
@@ -82,6 +84,7 @@ namespace PK10.Main.page
                 // state, so this is possible.
                 var slowTask2 = Task<List<Esss_SmNew>>.Factory.StartNew(() => main_jishu(data_list));
                 await slowTask2;
+                if (version != this.load_version) return;
                 smlist = slowTask2.Result;
                 // main_jishu always returns exactly one row, so this guard only matters if smlist
                 // was replaced by an empty list.
