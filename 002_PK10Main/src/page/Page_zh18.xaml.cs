@@ -2,9 +2,10 @@
  * Loads a window of past draws and turns each draw into one grid row: a miss counter for every
  * number from 1 to 10, the max-minus-min spread, and how many drawn numbers are high and how many
  * are odd. Summary rows are added after the draw rows, and the whole list is bound to gridList.
- * load_data decides whether a reload is needed, then runs the query and main_jishu on worker
- * threads before binding. It then calls ddfunction1, which waits briefly and lets ddfunction place
- * TexAdorner markers over three column headers using the xlist arrays main_jishu filled.
+ * load_data decides whether a reload is needed, then runs the query on a worker thread and
+ * main_jishu on the UI thread before binding. It then calls ddfunction1, which waits briefly and
+ * lets ddfunction place TexAdorner markers over three column headers using the xlist arrays
+ * main_jishu filled.
  * gridList_ScrollChanged saves the scroll position as a distance from the bottom, so ddfunction
  * can restore the markers' offset after a reload.
  */
@@ -96,9 +97,8 @@ namespace PK10.Main.page
 
 
 
-                // If rows already exist, this returns after changing visibility. Any period change
-                // passed in the same call is picked up on the next call, because Yanchi_qs and
-                // Tongji_qs are stored only when a reload happens.
+                // If rows already exist and no other setting changed, this returns after changing
+                // visibility. Otherwise the remaining changes are applied and the reload runs.
                 if (Is_showkj != Is_showkj_in)
                 {
                     Is_showkj = Is_showkj_in;
@@ -113,7 +113,7 @@ namespace PK10.Main.page
                         // the header index ddfunction uses is lowered.
                         headxscolun--;
                     }
-                    if (zh12list.Count > 0)
+                    if (zh12list.Count > 0 && Is_showkjfb == Is_showkjfb_in && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                         return;
                 }
                 // Same handling for column 2, with the same early return when rows exist.
@@ -129,15 +129,14 @@ namespace PK10.Main.page
                         gridList.Columns[2].Visibility = Visibility.Collapsed;
                         headxscolun--;
                     }
-                    if (zh12list.Count > 0)
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                         return;
                 }
 
 
 
 
-                // main_jishu only appends to zh12list, so the old rows must be cleared first.
-                zh12list.Clear();
+                // The old rows are cleared after the query, just before main_jishu runs.
 
 
                 Yanchi_qs = Yanchi_qs_in;
@@ -154,11 +153,11 @@ namespace PK10.Main.page
 
 
 
-                // main_jishu also runs off the UI thread. It writes zh12list and the xlist arrays,
-                // and nothing reads them until this await finishes.
-                Task slowTask2 =
-      Task.Factory.StartNew(() => main_jishu(result));
-                await slowTask2;
+                // main_jishu runs on the UI thread, so zh12list and the xlist arrays are never
+                // written while the grid or another reload reads them.
+                // main_jishu only appends to zh12list, so the old rows must be cleared first.
+                zh12list.Clear();
+                main_jishu(result);
 
 
                 try
@@ -728,7 +727,28 @@ namespace PK10.Main.page
             Zh12 zdlx = new Zh12();
             zdlx.Qs = "最大连续";
 
-            // Longest run rows take the maxima recorded inside the draw loop.
+            // Longest run rows take the maxima recorded inside the draw loop, merged with the run
+            // still open at the last draw.
+            for (int iwe = 0; iwe < (zh12_cxmax.Length); iwe++)
+            {
+                if (zh12_cxmax[iwe] < zh12_cx[iwe])
+                    zh12_cxmax[iwe] = zh12_cx[iwe];
+            }
+            for (int iwe = 0; iwe < (con44_max.Length); iwe++)
+            {
+                if (con44_max[iwe] < con44[iwe])
+                    con44_max[iwe] = con44[iwe];
+            }
+            for (int iwe = 0; iwe < (zh13_cxmax.Length); iwe++)
+            {
+                if (zh13_cxmax[iwe] < zh13_cx[iwe])
+                    zh13_cxmax[iwe] = zh13_cx[iwe];
+            }
+            for (int iwe = 0; iwe < (con13_cxmax.Length); iwe++)
+            {
+                if (con13_cxmax[iwe] < con13_cx[iwe])
+                    con13_cxmax[iwe] = con13_cx[iwe];
+            }
             TextBlockTValue tbv1_21 = new TextBlockTValue();
             tbv1_21.SetText(String.Join<int>(",", zh12_cxmax));
             tbv1_21.SetTjForegroud();
