@@ -79,7 +79,7 @@ namespace PK10.Main.page
                         headxscolun--;
                     }
                     //已经有数据 所以 不存在
-                    if (zh12list.Count > 0)
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                     {
                         return;
                     }
@@ -87,19 +87,18 @@ namespace PK10.Main.page
                 }
                 
 
-                // Cleared first because main_jishu only appends and never resets the list.
-                zh12list.Clear();
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
                
-                // The query and the statistics both run on pool threads so the page stays
-                // responsive. After each await, execution continues on the UI context, which the
-                // ItemsSource and adorner work below need.
+                // The query runs on a pool thread so the page stays responsive. After the await,
+                // execution continues on the UI context, which the statistics, the ItemsSource and
+                // adorner work below need.
                 var slowTask = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 1, Yanchi_qs, Tongji_qs));
                 await slowTask;
                 var result = slowTask.Result;
-                var slowTask2 = Task.Factory.StartNew(() => main_jishu(result));
-                await slowTask2;
+                // main_jishu only appends, so it gets a new list; the bound one is left untouched.
+                zh12list = new List<Zh21>();
+                main_jishu(result);
 
 
 
@@ -611,10 +610,29 @@ namespace PK10.Main.page
 
             //最大连续
             Zh21 zh21_zdlx = new Zh21();
-            // Maximum streaks are only updated on a miss, and these arrays are used as they stand.
-            // A streak still running at the last draw therefore appears in 当前连续 but is not folded
-            // in here.
+            // Maximum streaks are only updated on a miss, so a streak still running at the last
+            // draw is folded in here, as for 最大遗漏.
             zh21_zdlx.Qs = "最大连续";
+            for (int i = 0; i < cj.Length; i++)
+            {
+                if (cj[i] < nn1[i]) cj[i] = nn1[i];
+            }
+            for (int i = 0; i < i9.Length; i++)
+            {
+                if (i9[i] < i5[i]) i9[i] = i5[i];
+            }
+            for (int i = 0; i < jb.Length; i++)
+            {
+                if (jb[i] < bn1[i]) jb[i] = bn1[i];
+            }
+            for (int i = 0; i < qj1.Length; i++)
+            {
+                if (qj1[i] < i13[i]) qj1[i] = i13[i];
+            }
+            for (int i = 0; i < i19.Length; i++)
+            {
+                if (i19[i] < i17[i]) i19[i] = i17[i];
+            }
             TextBlockTValue t0_zdlx = new TextBlockTValue();
             t0_zdlx.SetText(string.Join<int>(",", cj));
             t0_zdlx.SetTjForegroud();
