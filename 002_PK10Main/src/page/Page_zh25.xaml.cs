@@ -27,8 +27,7 @@ namespace PK10.Main.page
     public partial class Page_zh25 : Page
     {
         /// <summary>
-        /// Rows bound to the grid. The same list instance is cleared and refilled on every reload,
-        /// which is why load_data has to reset ItemsSource before binding it again.
+        /// Rows bound to the grid. Every reload fills a new list instance and binds it.
         /// </summary>
         List<Zh21> zh12list = new List<Zh21>();
         /// <summary>
@@ -77,15 +76,16 @@ namespace PK10.Main.page
             gridList.LoadingRow += this.DataGridSoftware_LoadingRow;
         }
         /// <summary>
-        /// Is_showkjfb_in is accepted but not read. The database call and main_jishu run on pool
-        /// threads. Binding and drawing resume after each await.
+        /// Is_showkjfb_in is accepted but not read. The database call runs on a pool thread.
+        /// main_jishu, binding and drawing run after the await.
         /// </summary>
         public async void load_data(int Yanchi_qs_in, int Tongji_qs_in, int Is_showkj_in, int Is_showkjfb_in)
         {
             if ((Yanchi_qs != Yanchi_qs_in || Tongji_qs != Tongji_qs_in) || Is_showkj != Is_showkj_in)
             {
                 // A change to the Is_showkj setting only toggles the draw-number column. When rows
-                // are already loaded it returns there without fetching again.
+                // are already loaded and no period setting changed, it returns there without
+                // fetching again.
                 if (Is_showkj != Is_showkj_in)
                 {
                     Is_showkj = Is_showkj_in;
@@ -100,11 +100,8 @@ namespace PK10.Main.page
                         // column 1 moves the template column's header one place down.
                         headxscolun--;
                     }
-                    if (zh12list.Count > 0) { return; }
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) { return; }
                 }
-                // The list is emptied here, before the fetch, because main_jishu only appends to
-                // it.
-                zh12list.Clear();
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
                 // The position ws (twice) and both period settings go straight to the query. The result
@@ -112,14 +109,13 @@ namespace PK10.Main.page
                 Task<List<Pk10_Enty>> slowTask = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(ws, ws, Yanchi_qs, Tongji_qs));
                 await slowTask;
                 List<Pk10_Enty> result = slowTask.Result;
-                // Builds all rows and statistics into zh12list away from the UI thread. The grid
-                // is not bound again until this finishes.
-                Task slowTask2 = Task.Factory.StartNew(() => main_jishu(result));
-                await slowTask2;
+                // Builds all rows and statistics into a new zh12list on the UI thread, because
+                // main_jishu only appends to it; the list still bound to the grid is left as is.
+                zh12list = new List<Zh21>();
+                main_jishu(result);
                 try
                 {
-                    // zh12list is the same object that may already be bound. Assigning it again
-                    // alone would not refresh the grid, so an empty list is bound in between.
+                    // An empty list is bound in between, so the grid always rebuilds its rows.
                     this.gridList.ItemsSource = new List<Zh21>();
                     this.gridList.ItemsSource = zh12list;
                     // Runs after binding, so the header template has a chance to exist before
@@ -550,8 +546,29 @@ namespace PK10.Main.page
             zh12list.Add(mmm3);
 
             Zh21 mmm4 = new Zh21();
-            // Longest hit run as recorded by zdlx, which only grows when a miss ends a run.
+            // Longest hit run as recorded by zdlx, which only grows when a miss ends a run, so the
+            // run still open at the last draw (zcc) is folded in here.
             mmm4.Qs = "最大连续";
+            for (int i = 0; i < zdlx001.Length; i++)
+            {
+                if (zdlx001[i] < zcc001[i]) { zdlx001[i] = zcc001[i]; }
+            }
+            for (int i = 0; i < zdlx002.Length; i++)
+            {
+                if (zdlx002[i] < zcc002[i]) { zdlx002[i] = zcc002[i]; }
+            }
+            for (int i = 0; i < zdlx004.Length; i++)
+            {
+                if (zdlx004[i] < zcc004[i]) { zdlx004[i] = zcc004[i]; }
+            }
+            for (int i = 0; i < zdlx006.Length; i++)
+            {
+                if (zdlx006[i] < zcc006[i]) { zdlx006[i] = zcc006[i]; }
+            }
+            for (int i = 0; i < zdlx007.Length; i++)
+            {
+                if (zdlx007[i] < zcc007[i]) { zdlx007[i] = zcc007[i]; }
+            }
             TextBlockTValue zb014 = new TextBlockTValue();
             zb014.SetText(string.Join(",", zdlx001));
             zb014.SetTjForegroud();
