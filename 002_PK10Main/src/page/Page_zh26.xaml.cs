@@ -1,6 +1,6 @@
 /*
  * Builds a per-draw analysis table for one position and draws a trend overlay on it. load_data
- * fetches the draw history on a worker thread, and main_jishu then runs on another worker to fill
+ * fetches the draw history on a worker thread, and main_jishu then runs on the UI thread to fill
  * zh12list with one row per draw, a blank row and six summary rows. It also fills xlist with the
  * hit number's index for each draw. Back on the UI thread the grid is rebound, and
  * ddfunction1/ddfunction attach a TexAdorner, built from xlist, to a text block in a column
@@ -26,8 +26,8 @@ namespace PK10.Main.page
     public partial class Page_zh26 : Page
     {
         /// <summary>
-        /// Rows bound to gridList: one per draw, then the separator and summary rows. Rebuilt in
-        /// place by every full reload.
+        /// Rows bound to gridList: one per draw, then the separator and summary rows. Replaced by a
+        /// new list on every full reload.
         /// </summary>
         List<Zh21> zh12list = new List<Zh21>();
         /// <summary>
@@ -92,13 +92,11 @@ namespace PK10.Main.page
                     headxscolun--;
                 }
                 // On the first call the list is still empty, so loading goes on after setting
-                // visibility.
-                if (zh12list.Count > 0)
+                // visibility; it also goes on when the delay or count changed.
+                if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                     return;//已有数据后.后续 只要显示控制,不需操作后面的数据
 
             }
-            // main_jishu appends to this same list, so it is emptied first.
-            zh12list.Clear();
             Yanchi_qs = Yanchi_qs_in;
             Tongji_qs = Tongji_qs_in;
 
@@ -110,10 +108,10 @@ namespace PK10.Main.page
 
 
             //主线耗时处理
-            Task slowTask2 = Task.Factory.StartNew(() => main_jishu(Pk10Ses));
-            // main_jishu also fills xlist, so nothing below may read either until this await
-            // completes.
-            await slowTask2;
+            // main_jishu appends, so it fills a new list on the UI thread; the list still bound to
+            // the grid is left as it is. It also fills xlist before anything below reads it.
+            zh12list = new List<Zh21>();
+            main_jishu(Pk10Ses);
 
             //完后处理自己的数据 
             try
@@ -700,10 +698,35 @@ namespace PK10.Main.page
             //表列统计数据
             Zh21 Xz212 = new Zh21();
             Xz212.Qs = "最大连续";
+            // Longest streaks are updated only when a streak ends on a miss, so the streak still
+            // running at the last draw is folded in here.
+            for (int i = 0; i < max_yl1.Length; i++)
+            {
+                if (max_yl1[i] < max_yl0[i])
+                    max_yl1[i] = max_yl0[i];
+            }
+            for (int i = 0; i < maxlxDX.Length; i++)
+            {
+                if (maxlxDX[i] < dqlxDX[i])
+                    maxlxDX[i] = dqlxDX[i];
+            }
+            for (int i = 0; i < maxlxDS.Length; i++)
+            {
+                if (maxlxDS[i] < dqlxDS[i])
+                    maxlxDS[i] = dqlxDS[i];
+            }
+            for (int i = 0; i < maxlxZH.Length; i++)
+            {
+                if (maxlxZH[i] < dqlxZH[i])
+                    maxlxZH[i] = dqlxZH[i];
+            }
+            for (int i = 0; i < maxlx012.Length; i++)
+            {
+                if (maxlx012[i] < dqlx012[i])
+                    maxlx012[i] = dqlx012[i];
+            }
 
             TextBlockTValue aaa1 = new TextBlockTValue();
-            // Longest streaks are taken from values updated whenever a streak ends on a miss; the
-            // streak running now appears in the 当前连续 row.
             aaa1.SetText(string.Join(",", max_yl1));
             aaa1.SetTjForegroud();
             Xz212.N10Fb = aaa1;
