@@ -34,6 +34,7 @@ namespace PK10.Main.page
         /// </summary>
         private int Yanchi_qs = -1;
         private int Tongji_qs = -1;
+        private int load_version = 0;
         /// <summary>
         /// Current streak list, longest first; CreateChart charts exactly this list, so it must be
         /// filled before CreateChart runs.
@@ -51,14 +52,16 @@ namespace PK10.Main.page
             {
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
+                int version = ++load_version;
                 listcl.Clear();
                 // Both the query and the counting run on thread-pool tasks, so the page does not
                 // block while they work.
-                Task<List<Pk10_Enty>> slowTask = Task.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 10, Yanchi_qs, Tongji_qs));
+                Task<List<Pk10_Enty>> slowTask = Task.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 10, Yanchi_qs_in, Tongji_qs_in));
                 await slowTask;
                 List<Pk10_Enty> result = slowTask.Result;
                 Task<List<ClongClass>> slowTask2 = Task.Factory.StartNew(() => main_jishu(result));
                 await slowTask2;
+                if (version != load_version) return;
                 listcl = slowTask2.Result;
                 // Label i+1 (n01, n02, …) shows entry i, e.g. ms 冠军:大 with qs 3 gives 冠军:大3期.
                 // main_jishu can return up to 27 entries (11+11+5), but only n01–n24 exist, so
