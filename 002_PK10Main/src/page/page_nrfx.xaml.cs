@@ -49,6 +49,7 @@ namespace PK10.Main.page
         /// values assigned in intis during construction neither save settings nor redraw.
         /// </summary>
         private bool isLoaded = false;
+        private int drawVersion = 0;
 
         /// <summary>
         /// Defaults used when no settings are saved: Yanchi_qs and Tongji_qs are passed as the two
@@ -267,12 +268,14 @@ namespace PK10.Main.page
             // controls can be touched again.
             pic_stackp_t1.Text = getseleNText(selectN);
             main_grid.Children.Clear();
+            int version = ++drawVersion;
 
             if (selectN.Length > 0)
             {
                 // 1. 开启后台任务查询数据 (不卡界面)
                 var slowTask = Task.Factory.StartNew(() => pk10DB.Getpk10_p_history(Yanchi_qs, Tongji_qs));
                 await slowTask; // 等待数据返回
+                if (version != drawVersion) return;
                 // The task has already completed by the time Result is read, so reading it does
                 // not block.
                 var result = slowTask.Result;
@@ -678,8 +681,8 @@ namespace PK10.Main.page
             {
                 // Enter commits both spinner values, with the fractional part cut off by the cast;
                 // Handled stops the key from being processed any further.
-                Yanchi_qs = (int)(double)yc_qs.Value;
-                Tongji_qs = (int)(double)tj_qs.Value;
+                Yanchi_qs = (int)(yc_qs.Value ?? Yanchi_qs);
+                Tongji_qs = (int)(tj_qs.Value ?? Tongji_qs);
                 dowork();
                 e.Handled = true;
             }
@@ -715,8 +718,8 @@ namespace PK10.Main.page
         {
             if (e.Key == Key.Enter)
             {
-                Yanchi_qs = (int)(double)yc_qs.Value;
-                Tongji_qs = (int)(double)tj_qs.Value;
+                Yanchi_qs = (int)(yc_qs.Value ?? Yanchi_qs);
+                Tongji_qs = (int)(tj_qs.Value ?? Tongji_qs);
                 dowork();
                 e.Handled = true;
             }
