@@ -1,7 +1,7 @@
 /*
  * Adds a totals row to gridList giving, for each of the ten positions, how many of the fetched
  * draws were high, low, odd and even. load_data fetches the draws on a background task and
- * main_jishu fills the smlist field on another. The grid is then bound to smlist and scrolled to
+ * main_jishu fills a new smlist on the UI thread. The grid is then bound to smlist and scrolled to
  * the end. Row headers are numbered by a LoadingRow handler.
  */
 using PK10.Main.enty;
@@ -22,8 +22,8 @@ namespace PK10.Main.page
     public partial class Page_sm : Page
     {
         /// <summary>
-        /// Rows bound to gridList; load_data clears it and main_jishu appends a blank row and then
-        /// the totals row.
+        /// Rows bound to gridList; load_data replaces it with a new list and main_jishu appends a
+        /// blank row and then the totals row.
         /// </summary>
         List<Esss_Sm> smlist = new List<Esss_Sm>();
         /// <summary>
@@ -52,21 +52,18 @@ namespace PK10.Main.page
         {
             if (Yanchi_qs != Yanchi_qs_in || Tongji_qs != Tongji_qs_in)
             {
-                smlist.Clear();
-
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
                 Task<List<Pk10_Enty>> slowTask = Task.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 10, Yanchi_qs, Tongji_qs));
                 await slowTask;
                 List<Pk10_Enty> result = slowTask.Result;
-                Task slowTask2 = Task.Factory.StartNew(() => main_jishu(result));
-                await slowTask2;
+                smlist = new List<Esss_Sm>();
+                main_jishu(result);
 
                 try
                 {
-                    // smlist is the same list object on every load, so an empty list is bound
-                    // first to make the grid rebind rather than keep its previous view. The last
-                    // row, the totals row, is then scrolled into view.
+                    // An empty list is bound first to make the grid rebind rather than keep its
+                    // previous view. The last row, the totals row, is then scrolled into view.
                     gridList.ItemsSource = new List<Esss_Sm>();
                     gridList.ItemsSource = smlist;
                     gridList.ScrollIntoView(gridList.Items[gridList.Items.Count - 1]);
