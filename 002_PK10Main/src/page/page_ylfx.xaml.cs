@@ -63,6 +63,8 @@ namespace PK10.Main.page
         private int IsShow_3d = 1;
         private int combx_px = 0;
         private int chat_combox = 0;
+        // Counts redraw requests; only the newest do_drawchart call plots its result.
+        private int drawVersion = 0;
 
         //初始化
         string selectN = "N1,";
@@ -267,6 +269,7 @@ namespace PK10.Main.page
         {
             // The heading and the cleared chart area update at once. With an empty selectN the
             // area stays empty and the range text keeps its previous value.
+            int version = ++drawVersion;
             pic_stackp_t1.Text = getseleNText(selectN);
             main_grid.Children.Clear();
             if (selectN.Length > 0)
@@ -276,6 +279,7 @@ namespace PK10.Main.page
                 var slowTask = new Task<List<Pk10_Enty>>(() => pk10DB.Getpk10_p_history(Yanchi_qs, Tongji_qs));
                 slowTask.Start();
                 await slowTask;
+                if (version != drawVersion) return;
                 List<Pk10_Enty> result = slowTask.Result;
                 String qh_text="";
                 // The range text takes Qh from the first and last rows in the order returned; with
@@ -694,8 +698,8 @@ namespace PK10.Main.page
             // spinning; this handler does not test isLoaded.
             if (e.Key == Key.Return)
             {
-                Yanchi_qs = (int)yc_qs.Value;
-                Tongji_qs = (int)tj_qs.Value;
+                Yanchi_qs = yc_qs.Value.HasValue ? (int)yc_qs.Value : Yanchi_qs;
+                Tongji_qs = tj_qs.Value.HasValue ? (int)tj_qs.Value : Tongji_qs;
                 dowork();
                 // Marking the key handled stops Enter from being passed on to other handlers.
                 e.Handled = true;
@@ -730,8 +734,8 @@ namespace PK10.Main.page
         {
             if (e.Key == Key.Return)
             {
-                Yanchi_qs = (int)yc_qs.Value;
-                Tongji_qs = (int)tj_qs.Value;
+                Yanchi_qs = yc_qs.Value.HasValue ? (int)yc_qs.Value : Yanchi_qs;
+                Tongji_qs = tj_qs.Value.HasValue ? (int)tj_qs.Value : Tongji_qs;
                 dowork();
                 e.Handled = true;
             }
