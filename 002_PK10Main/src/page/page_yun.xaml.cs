@@ -39,7 +39,7 @@ namespace PK10.Main.page
             zitidx_combox.SelectedIndex = int.Parse(conf.Conf.APP_Yuninfo.Zitidx);
             yanshe_combox.SelectedIndex = int.Parse(conf.Conf.APP_Yuninfo.Yanshe);
             y_title.Text = conf.Conf.APP_Yuninfo.Title;
-            jh_wz.Text = conf.Conf.APP_Yun_base_Url + "?"+"\r\n\r\n\r\n"+"密码:"+conf.Conf.APP_Yuninfo.Passwd;
+            jh_wz.Text = conf.Conf.APP_Yun_base_Url + "?" + conf.Conf.APP_Yuninfo.Su + "\r\n\r\n\r\n"+"密码:"+conf.Conf.APP_Yuninfo.Passwd;
             string qqzd = IniFiles.instance.IniReadvalue("Yun_set", "qq_send_yundz");
             string wxzd = IniFiles.instance.IniReadvalue("Yun_set", "wx_send_yundz");
             string isyun = IniFiles.instance.IniReadvalue("Yun_set", "yun_open");
@@ -221,7 +221,7 @@ namespace PK10.Main.page
             }
             conf.Conf.APP_Yuninfo.Su = py.Su;
             conf.Conf.APP_Yuninfo.Passwd = login.Yunpasswd;
-            jh_wz.Text = conf.Conf.APP_Yun_base_Url + "?" + "\r\n\r\n\r\n" + "密码:" + conf.Conf.APP_Yuninfo.Passwd;
+            jh_wz.Text = conf.Conf.APP_Yun_base_Url + "?" + conf.Conf.APP_Yuninfo.Su + "\r\n\r\n\r\n" + "密码:" + conf.Conf.APP_Yuninfo.Passwd;
         }
 
         private void FButton_Click(object sender, RoutedEventArgs e)
