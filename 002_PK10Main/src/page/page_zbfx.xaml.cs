@@ -138,8 +138,8 @@ namespace PK10.Main.page
         {
             if (e.Key == System.Windows.Input.Key.Return)
             {
-                Yanchi_qs = (int)yc_qs.Value;
-                Tongji_qs = (int)tj_qs.Value;
+                Yanchi_qs = (int)(yc_qs.Value ?? Yanchi_qs);
+                Tongji_qs = (int)(tj_qs.Value ?? Tongji_qs);
                 Writeinits();
                 pub_dowork(dqpage_n);
             }
@@ -180,8 +180,8 @@ namespace PK10.Main.page
         {
             if (e.Key == System.Windows.Input.Key.Return)
             {
-                Yanchi_qs = (int)yc_qs.Value;
-                Tongji_qs = (int)tj_qs.Value;
+                Yanchi_qs = (int)(yc_qs.Value ?? Yanchi_qs);
+                Tongji_qs = (int)(tj_qs.Value ?? Tongji_qs);
                 Writeinits();
                 pub_dowork(dqpage_n);
             }
