@@ -1,7 +1,7 @@
 /*
  * Builds a results-trend grid and its highlight overlays, recomputing only when load_data gets
  * settings that differ from the last call. load_data fetches past draws on a background task
- * through pk10DB.Getpk10_p_history_ws. main_jishu then runs on a second task and fills zh12list
+ * through pk10DB.Getpk10_p_history_ws. main_jishu then runs on the UI thread and fills zh12list
  * with one Zh12 row per draw, a blank row and six summary rows, and fills xlist, xlist3 and xlist4
  * with the highlighted column for each draw. After the grid is rebound, ddfunction1 calls
  * ddfunction, which lays three TexAdorner overlays over header text blocks and hands them those
@@ -59,7 +59,7 @@ namespace PK10.Main.page
        
 
         /// <summary>
-        /// Rows bound to the grid. The list object is reused across reloads, and main_jishu only
+        /// Rows bound to the grid. Each reload fills a new list object, and main_jishu only
         /// appends to it.
         /// </summary>
         private List<Zh12> zh12list = new List<Zh12>();
@@ -95,10 +95,10 @@ namespace PK10.Main.page
         }
         /// <summary>
         /// Returns at once if all four settings match the last call. A change in either visibility
-        /// flag toggles its column. If rows already exist, the method returns there without
-        /// refetching. For example, with rows shown, going from (5,100,1,1) to (5,100,0,1) only
-        /// collapses column 1. Otherwise it stores the counts, reloads, rebinds and rebuilds the
-        /// overlays.
+        /// flag toggles its column. If rows already exist and nothing else changed, the method
+        /// returns there without refetching. For example, with rows shown, going from (5,100,1,1)
+        /// to (5,100,0,1) only collapses column 1. Otherwise it stores the counts, reloads, rebinds
+        /// and rebuilds the overlays.
         /// </summary>
         public async void load_data(int Yanchi_qs_in, int Tongji_qs_in, int Is_showkj_in,int Is_showkjfb_in)
         {
@@ -120,9 +120,9 @@ namespace PK10.Main.page
                         headxscolun--;
                     }
 
-                    // A visibility change on an already filled grid needs no recomputation. The
-                    // early return also leaves any other changed setting unapplied.
-                    if (zh12list.Count > 0)
+                    // A visibility change on an already filled grid needs no recomputation, unless
+                    // another setting changed too.
+                    if (zh12list.Count > 0 && Is_showkjfb == Is_showkjfb_in && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                     {
                         return;
                     }
@@ -145,14 +145,12 @@ namespace PK10.Main.page
                         headxscolun--;
                     }
 
-                    if (zh12list.Count > 0)
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                     {
                         return;
                     }
                 }
 
-                // main_jishu appends, so the old rows must be cleared first or they would pile up.
-                zh12list.Clear();
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
 
@@ -162,10 +160,10 @@ namespace PK10.Main.page
                 Task<List<Pk10_Enty>> slowTask = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 3, Yanchi_qs, Tongji_qs));
                 await slowTask;
                 List<Pk10_Enty> p10elist = slowTask.Result;
-                // The statistics pass also runs off the UI thread. It writes zh12list and the
-                // three x arrays before the grid is rebound below.
-                Task slowTask2 = Task.Factory.StartNew(() => main_jishu(p10elist));
-                await slowTask2;
+                // The statistics pass runs on the UI thread. main_jishu appends, so it gets a new
+                // zh12list, and it writes the three x arrays before the grid is rebound below.
+                zh12list = new List<Zh12>();
+                main_jishu(p10elist);
                 try
                 {
                     // Assigning a fresh empty list first makes the grid drop its binding.
@@ -301,7 +299,7 @@ namespace PK10.Main.page
             int[] kd3_Q2H = new int[9];
             int[] kd4_Q2H = new int[9];
             int[] last_kd1_Q2H = new int[9];
-            int[] kd2_Q2H = new int[10];
+            int[] kd2_Q2H = new int[9];
             int[] last_kd2_Q2H = new int[9];
 
             //前二出
@@ -813,9 +811,30 @@ namespace PK10.Main.page
 
 
 
-            // Shows the longest runs recorded when each run ended with a miss.
+            // Shows the longest runs recorded when each run ended with a miss, with the run still
+            // open at the last draw folded in.
             Zh12 zh12_zdlx = new Zh12();
             zh12_zdlx.Qs = "最大连续";
+            for (int i = 0; i < last_yilou4_Q2H.Length; i++)
+            {
+                if (last_yilou4_Q2H[i] < yilou4_Q2H[i])
+                    last_yilou4_Q2H[i] = yilou4_Q2H[i];
+            }
+            for (int i = 0; i < last_kd2_Q2H.Length; i++)
+            {
+                if (last_kd2_Q2H[i] < kd2_Q2H[i])
+                    last_kd2_Q2H[i] = kd2_Q2H[i];
+            }
+            for (int i = 0; i < c_dx2.Length; i++)
+            {
+                if (c_dx2[i] < c_dx[i])
+                    c_dx2[i] = c_dx[i];
+            }
+            for (int i = 0; i < c_dan_xiao2.Length; i++)
+            {
+                if (c_dan_xiao2[i] < c_dan_xiao[i])
+                    c_dan_xiao2[i] = c_dan_xiao[i];
+            }
 
             TextBlockTValue n10fb_zdlx = new TextBlockTValue();
             n10fb_zdlx.SetText(string.Join(",", last_yilou4_Q2H));
