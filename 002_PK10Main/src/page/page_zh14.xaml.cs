@@ -33,8 +33,8 @@ namespace PK10.Main.page
         TextBlockTJ7 t9;
         TextBlockTJ5 t3, t4;
         /// <summary>
-        /// Rows bound to gridList: one per draw in result order, then seven summary rows; cleared
-        /// at the start of every reload.
+        /// Rows bound to gridList: one per draw in result order, then seven summary rows; replaced
+        /// by a new list on every reload.
         /// </summary>
         List<Zh12> zh12list = new List<Zh12>();
         /// <summary>
@@ -74,8 +74,8 @@ namespace PK10.Main.page
         int headxscolun = 4;
         /// <summary>
         /// Does nothing unless one of the four parameters changed. A changed visibility flag on an
-        /// already filled grid only toggles its column and returns; otherwise the draws are fetched
-        /// and counted off the UI thread and the result is rebound.
+        /// already filled grid only toggles its column and returns if nothing else changed;
+        /// otherwise the draws are fetched off the UI thread, counted and the result is rebound.
         /// </summary>
         public async void load_data(int Yanchi_qs_in, int Tongji_qs_in, int Is_showkj_in, int Is_showkjfb_in)
         {
@@ -95,9 +95,10 @@ namespace PK10.Main.page
                     gridList.Columns[1].Visibility = Visibility.Collapsed;
                     headxscolun -= 1;
                 }
-                // Once rows exist, a visibility change needs no recount, so the method returns
-                // right after toggling the column, here and in the block below.
-                if(zh12list.Count>0) {
+                // Once rows exist, a visibility change alone needs no recount, so the method
+                // returns right after toggling the column when no other parameter changed, here
+                // and in the block below.
+                if(zh12list.Count>0 && Is_showkjfb == Is_showkjfb_in && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) {
                     return;
                 }
             }
@@ -113,15 +114,11 @@ namespace PK10.Main.page
                     gridList.Columns[2].Visibility = Visibility.Collapsed;
                     headxscolun -= 1;
                 }
-                if (zh12list.Count > 0)
+                if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                 {
                     return;
                 }
             }
-
-            // main_jishu only appends, so clearing first keeps rows from the previous load out of
-            // the new table.
-            zh12list.Clear();
 
             Yanchi_qs = Yanchi_qs_in;
             Tongji_qs = Tongji_qs_in;
@@ -133,10 +130,10 @@ namespace PK10.Main.page
             await slowTask;
             List<Pk10_Enty> result = slowTask.Result;
 
-            // main_jishu fills zh12list and the three x arrays on a worker thread; nothing here
-            // reads them until this await completes.
-            Task SlowTask2 = Task.Factory.StartNew(() => main_jishu(result));
-            await SlowTask2;
+            // main_jishu only appends, so it fills a new zh12list, and the three x arrays, on the
+            // UI thread; the list still bound to the grid is left untouched.
+            zh12list = new List<Zh12>();
+            main_jishu(result);
 
             try
             {
@@ -659,9 +656,25 @@ namespace PK10.Main.page
             zh12list.Add(tj5);
 
             Zh12 tj6 = new Zh12();
-            // Maximum runs come only from runs closed by a miss; a run still open after the last
-            // draw shows in the current-run row only.
+            // Maximum runs are recorded when a miss closes a run, so the run still open after the
+            // last draw is folded in here.
             tj6.Qs = "最大连续";
+            for (int i = 0; i < xj_sl1.Length; i++)
+            {
+                if (xj_sl1[i] < nm_mls1[i]) xj_sl1[i] = nm_mls1[i];
+            }
+            for (int i = 0; i < dxys_mls1.Length; i++)
+            {
+                if (dxys_mls1[i] < dxys_ls[i]) dxys_mls1[i] = dxys_ls[i];
+            }
+            for (int i = 0; i < ssys_mls.Length; i++)
+            {
+                if (ssys_mls[i] < ssys_ls[i]) ssys_mls[i] = ssys_ls[i];
+            }
+            for (int i = 0; i < lhys_mls.Length; i++)
+            {
+                if (lhys_mls[i] < lhys_sl[i]) lhys_mls[i] = lhys_sl[i];
+            }
             TextBlockTValue N10Fb4 = new TextBlockTValue();
             N10Fb4.SetText(String.Join<int>(",", xj_sl1));
             N10Fb4.SetTjForegroud();
