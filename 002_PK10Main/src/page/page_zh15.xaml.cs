@@ -88,11 +88,9 @@ namespace PK10.Main.page
                     // Each collapse lowers headxscolun by one; showing the column again leaves it
                     // as it is.
                     if (Is_showkj == 1) gridList.Columns[1].Visibility = Visibility.Visible; else { gridList.Columns[1].Visibility = Visibility.Collapsed; headxscolun--; }
-                    // With data already loaded, a visibility change ends the call here: nothing is
-                    // reloaded, a change to Is_showkjfb in the same call waits for the next call,
-                    // and Yanchi_qs and Tongji_qs keep their old values, so a later call with the
-                    // same new values still reloads.
-                    if (zh12list.Count > 0) return;
+                    // With data already loaded and nothing else changed, a visibility change ends
+                    // the call here without a reload.
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in && Is_showkjfb == Is_showkjfb_in) return;
 
                 }
                 if (Is_showkjfb != Is_showkjfb_in)
@@ -100,11 +98,10 @@ namespace PK10.Main.page
                     Is_showkjfb = Is_showkjfb_in;
                     if (Is_showkjfb == 1) gridList.Columns[2].Visibility = Visibility.Visible; else { gridList.Columns[2].Visibility = Visibility.Collapsed; headxscolun--; }
                     // Same early exit for the third column.
-                    if (zh12list.Count > 0) { return; }
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) { return; }
                 }
 
                 // Starts over, so zh12list is rebuilt from the fresh history.
-                zh12list.Clear();
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
                 // History is read on a worker thread with the delay and count settings; the await
@@ -112,10 +109,10 @@ namespace PK10.Main.page
                 var task = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 5, Yanchi_qs, Tongji_qs));
                 await task;
                 var data = task.Result;
-                // main_jishu also runs off the UI thread; it writes zh12list and the xlist arrays,
-                // which are read only after this await.
-                var task2 = Task.Factory.StartNew(() => main_jishu(data));
-                await task2;
+                // main_jishu runs on the UI thread into a fresh list; it writes zh12list and the
+                // xlist arrays, read below. The bound list stays untouched.
+                zh12list = new List<Zh12>();
+                main_jishu(data);
                 try
                 {
                     // Setting a different list first makes the DataGrid rebind; assigning the same
@@ -507,7 +504,7 @@ namespace PK10.Main.page
             q3.SetText(string.Join<int>(",", count0));
             q3.SetTjForegroud();
             TextBlockTValue q2 = new TextBlockTValue();
-            for (int scf = 0; scf < n112.Length; scf++)
+            for (int scf = 0; scf <= 9 - 4; scf++)
             {
                 if (n112[scf] != 0)
                 {
@@ -522,7 +519,7 @@ namespace PK10.Main.page
             zh12Stat2.N10Fb = q3;
             zh12Stat2.N10KD = q2;
             var tb3 = new TextBlockTValue();
-            for (int scf = 0; scf < countdx.Length; scf++)
+            for (int scf = 0; scf <= 5; scf++)
             {
                 if (countdx[scf] != 0)
                 {
@@ -535,7 +532,7 @@ namespace PK10.Main.page
             tb3.SetText(string.Join<int>(",", countdx));
             tb3.SetTjForegroud();
             var lh3 = new TextBlockTValue();
-            for (int scf = 0; scf < countds.Length; scf++)
+            for (int scf = 0; scf <= 5; scf++)
             {
                 if (countds[scf] != 0)
                 {
@@ -594,9 +591,13 @@ namespace PK10.Main.page
 
 
             var zh12Stat4 = new Zh12();
-            // Longest streaks are recorded only when a miss ends them; a streak still running at
-            // the last draw is not folded in and appears in the current-streak row instead.
+            // Longest streaks are recorded only when a miss ends them, so the streak still
+            // running at the last draw is folded in here.
             zh12Stat4.Qs = "最大连续";
+            for (int scf = 0; scf < max0.Length; scf++) if (max0[scf] < lx0[scf]) max0[scf] = lx0[scf];
+            for (int scf = 0; scf < max112.Length; scf++) if (max112[scf] < rds[scf]) max112[scf] = rds[scf];
+            for (int scf = 0; scf < maxdx.Length; scf++) if (maxdx[scf] < rc01[scf]) maxdx[scf] = rc01[scf];
+            for (int scf = 0; scf < maxds.Length; scf++) if (maxds[scf] < lxds[scf]) maxds[scf] = lxds[scf];
             var l2 = new TextBlockTValue();
             l2.SetText(string.Join<int>(",", max0));
             l2.SetTjForegroud();
