@@ -1,7 +1,7 @@
 /*
  * Builds and shows a miss-count table for a history of comma-separated draws. load_data compares
  * its four arguments with the last ones applied and toggles the two optional columns. When a
- * reload is needed, it reads the history and runs main_jishu, both on background threads.
+ * reload is needed, it reads the history on a background thread, then runs main_jishu.
  * main_jishu fills zh12list with one row per draw plus seven trailing summary rows, and records in
  * xlist, xlist3 and xlist4 which column each draw hit. After the grid is rebound, ddfunction1 and
  * ddfunction attach TexAdorner overlays to three column headers using those arrays, and
@@ -26,7 +26,7 @@ namespace PK10.Main.page {
 
         /// <summary>
         /// Rows bound to gridList: one per draw in history order, then a blank row and six summary
-        /// rows. The list is cleared and refilled on each reload, and its count drives the scroll
+        /// rows. A fresh list is built on each reload, and its count drives the scroll
         /// restore in ddfunction.
         /// </summary>
         private List<Zh12> zh12list = new List<Zh12>();
@@ -91,8 +91,8 @@ namespace PK10.Main.page {
 
             } else {
 
-                // A change of this flag only toggles visibility. When rows are already loaded, the
-                // method returns here without re-querying or storing the new counts.
+                // A change of this flag only toggles visibility. When rows are already loaded and
+                // nothing else changed, the method returns here without re-querying.
                 if (Is_showkj != Is_showkj_in) {
                     Is_showkj = Is_showkj_in;
 
@@ -103,7 +103,7 @@ namespace PK10.Main.page {
                         headxscolun--;
                     }
 
-                    if (zh12list.Count > 0) return;
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in && Is_showkjfb == Is_showkjfb_in) return;
                 }
                 if (Is_showkjfb != Is_showkjfb_in) {
                     Is_showkjfb = Is_showkjfb_in;
@@ -113,14 +113,12 @@ namespace PK10.Main.page {
                         gridList.Columns[2].Visibility = Visibility.Collapsed;
                         headxscolun--;
                     }
-                    if (zh12list.Count > 0) {
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) {
                         return;
                     }
                 }
 
-                // Full reload: the list is emptied before the new counts are stored and the query
-                // starts.
-                zh12list.Clear();
+                // Full reload: the new counts are stored and the query starts.
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
 
@@ -130,10 +128,10 @@ namespace PK10.Main.page {
                 await slowTask;
                 List<Pk10_Enty> kjlist = slowTask.Result;
 
-                // main_jishu also runs off the UI thread; it writes zh12list and the three xlist
-                // arrays, which the lines after this await read.
-                var slowTask2 = Task.Factory.StartNew(() => main_jishu(kjlist));
-                await slowTask2;
+                // main_jishu runs on the UI thread into a fresh list; it writes zh12list and the
+                // three xlist arrays, which the lines below read. The bound list stays untouched.
+                zh12list = new List<Zh12>();
+                main_jishu(kjlist);
                 try {
                     // Setting a different source first forces a rebind. Reassigning the same List
                     // instance would not change the property value, and List<T> raises no change
@@ -515,7 +513,7 @@ namespace PK10.Main.page {
             pjylcspjyl.N10Fb = pjylcspjyl10;
 
             TextBlockTValue pjylcspjyl10zb = new TextBlockTValue();
-            for (int i = 0; i < tjcount09.Length; i++) {
+            for (int i = 0; i <= 9 - 2; i++) {
                 if (tjcount09[i] != 0) {
                     tjcount09[i] = (kjqss - tjcount09[i]) / tjcount09[i];
                     if (tjcount09[i] < 1) tjcount09[i] = 1;
@@ -528,7 +526,7 @@ namespace PK10.Main.page {
             pjylcspjyl.N10KD = pjylcspjyl10zb;
 
             TextBlockTValue pjylcspjyl3 = new TextBlockTValue();
-            for (int i = 0; i < tjcount3.Length; i++) {
+            for (int i = 0; i <= 3; i++) {
                 if (tjcount3[i] != 0) {
                     tjcount3[i] = (kjqss - tjcount3[i]) / tjcount3[i];
                     if (tjcount3[i] < 1) tjcount3[i] = 1;
@@ -540,7 +538,7 @@ namespace PK10.Main.page {
             pjylcspjyl.Q2DS = pjylcspjyl3;
 
             TextBlockTValue pjylcspjyljz3 = new TextBlockTValue();
-            for (int i = 0; i < tjcountdans.Length; i++) {
+            for (int i = 0; i <= 3; i++) {
                 if (tjcountdans[i] != 0) {
                     tjcountdans[i] = (kjqss - tjcountdans[i]) / tjcountdans[i];
                     if (tjcountdans[i] < 1) tjcountdans[i] = 1;
@@ -610,8 +608,13 @@ namespace PK10.Main.page {
 
 
             Zh12 zdwccs = new Zh12();
-            // Longest streaks as recorded when a miss ended them.
+            // Longest streaks as recorded when a miss ended them, with the streak still running
+            // at the last draw folded in.
             zdwccs.Qs = "最大连续";
+            for (int i = 0; i < zdlx10.Length; i++) if (zdlx10[i] < zdcount10[i]) zdlx10[i] = zdcount10[i];
+            for (int i = 0; i < zdlxlh09.Length; i++) if (zdlxlh09[i] < zdcountlh09[i]) zdlxlh09[i] = zdcountlh09[i];
+            for (int i = 0; i < zdlx3.Length; i++) if (zdlx3[i] < zdcount3[i]) zdlx3[i] = zdcount3[i];
+            for (int i = 0; i < zdlxdans.Length; i++) if (zdlxdans[i] < zdcountdans[i]) zdlxdans[i] = zdcountdans[i];
 
             TextBlockTValue zdwccs1 = new TextBlockTValue();
             zdwccs1.SetText(string.Join(",", zdlx10));
