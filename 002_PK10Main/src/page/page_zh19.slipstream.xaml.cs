@@ -30,7 +30,7 @@ namespace PK10.Main.page
     {
         /// <summary>
         /// Rows bound to gridList: one per draw in query order, then a blank row and six summary
-        /// rows. load_data clears this list and main_jishu refills it.
+        /// rows. load_data replaces this list and main_jishu fills a new one.
         /// </summary>
         private List<Zh12> zh12list = new List<Zh12>();
         /// <summary>
@@ -103,9 +103,9 @@ namespace PK10.Main.page
                     gridList.Columns[1].Visibility = System.Windows.Visibility.Collapsed;
                     this.headxscolun--;
                 }
-                // Rows are already loaded, so hiding or showing the column is enough. This returns
-                // before the second flag is looked at.
-                if (zh12list.Count > 0) return;
+                // Rows are already loaded, so hiding or showing the column is enough when nothing
+                // else changed.
+                if (zh12list.Count > 0 && Is_showkjfb == Is_showkjfb_in && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) return;
             }
             if (Is_showkjfb != Is_showkjfb_in) {
                 Is_showkjfb = Is_showkjfb_in;
@@ -118,13 +118,12 @@ namespace PK10.Main.page
                     gridList.Columns[2].Visibility = System.Windows.Visibility.Collapsed;
                     this.headxscolun--;
                 }
-                if (zh12list.Count > 0) return;
+                if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) return;
             }
 
 
             // The query settings are stored before the fetch, so a repeat call made while it is
             // running returns early at the check above.
-            zh12list.Clear();
             Yanchi_qs = Yanchi_qs_in;
             Tongji_qs = Tongji_qs_in;
             // The query runs on a worker thread so the page stays responsive. Its result is used
@@ -133,10 +132,10 @@ namespace PK10.Main.page
             await slowTask;
             var result = slowTask.Result;
             
-            // main_jishu also runs off the UI thread; it fills zh12list and the xlist arrays,
-            // which are read only after this await.
-            var slowTask2 = Task.Factory.StartNew(() => main_jishu(result));
-            await slowTask2;
+            // main_jishu runs on the UI thread into a fresh list; it fills zh12list and the xlist
+            // arrays, read below. The bound list stays untouched.
+            zh12list = new List<Zh12>();
+            main_jishu(result);
 
             try
             {
@@ -613,7 +612,7 @@ namespace PK10.Main.page
             tbpingyunyiluo.SetTjForegroud();
             Z3.N10Fb = tbpingyunyiluo;
             TextBlockTValue tbpingyunyiluo2 = new TextBlockTValue();
-            for (int i = 0; i < n10k02.Length; i++)
+            for (int i = 0; i <= 9 - 4; i++)
             {
                 if (n10k02[i] != 0)
                 {
@@ -629,7 +628,7 @@ namespace PK10.Main.page
 
             TextBlockTValue tbpingyunyiluo2_3 = new TextBlockTValue();
 
-            for (int i = 0; i < dxf02.Length; i++)
+            for (int i = 0; i <= 5; i++)
             {
                 if (dxf02[i] != 0)
                 {
@@ -644,7 +643,7 @@ namespace PK10.Main.page
 
             TextBlockTValue tbpingyunyiluo2_4 = new TextBlockTValue();
 
-            for (int i = 0; i < dsf02.Length; i++)
+            for (int i = 0; i <= 5; i++)
             {
                 if (dsf02[i] != 0)
                 {
@@ -707,8 +706,12 @@ namespace PK10.Main.page
             Z5.Qs = "最大连续";
             TextBlockTValue tbzuidalianxu = new TextBlockTValue();
 
-            // These longest streaks hold only streaks that ended with a miss. A streak still
-            // running at the last draw appears in the current-streak row.
+            // Longest streaks are recorded only when a miss ends them, so the streaks still
+            // running at the last draw are folded in here.
+            for (int i = 0; i < kddreaquyu_s.Length; i++) if (kddreaquyu_s[i] < n10f0s1[i]) kddreaquyu_s[i] = n10f0s1[i];
+            for (int i = 0; i < kddreaquyu_d.Length; i++) if (kddreaquyu_d[i] < n10k0s1[i]) kddreaquyu_d[i] = n10k0s1[i];
+            for (int i = 0; i < dxf01max.Length; i++) if (dxf01max[i] < dxf0s1[i]) dxf01max[i] = dxf0s1[i];
+            for (int i = 0; i < dsf01max.Length; i++) if (dsf01max[i] < dsf0s1[i]) dsf01max[i] = dsf0s1[i];
             tbzuidalianxu.SetText(string.Join(",", kddreaquyu_s));
             tbzuidalianxu.SetTjForegroud();
             Z5.N10Fb = tbzuidalianxu;
