@@ -83,9 +83,8 @@ namespace PK10.Main.page
         {
             if (Yanchi_qs != Yanchi_qs_in || Tongji_qs != Tongji_qs_in || Is_showkj != Is_showkj_in)
             {
-                // When a row set already exists, a change of the show-numbers flag only toggles
-                // column visibility and returns before the reload, even if the other two values
-                // changed as well.
+                // When a row set already exists and the other two values are unchanged, a change of
+                // the show-numbers flag only toggles column visibility and returns before the reload.
                 if (Is_showkj != Is_showkj_in)
                 {
                     Is_showkj = Is_showkj_in;
@@ -101,11 +100,9 @@ namespace PK10.Main.page
                         // position moves down by one.
                         headxscolun--;
                     }
-                    if (zh12list.Count > 0) return;
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) return;
 
                 }
-                // Rows are rebuilt from scratch; main_jishu appends to this same list.
-                zh12list.Clear();
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
 
@@ -117,11 +114,10 @@ namespace PK10.Main.page
 
 
 
-                //开启新的线程
-                var slowTask2 = Task.Factory.StartNew(() => main_jishu(result));
-                // The counting pass also runs off the UI thread and fills zh12list and xlist,
-                // which are read only after this await completes.
-                await slowTask2;
+                // Rows are rebuilt from scratch into a fresh list on the UI thread; main_jishu
+                // appends to it and fills xlist. The bound list stays untouched.
+                zh12list = new List<Zh21>();
+                main_jishu(result);
 
                 try
                 {
@@ -640,7 +636,12 @@ namespace PK10.Main.page
             zh12list.Add(zhu_num34);
 
 
-            // Longest streaks come straight from the arrays updated at each miss.
+            // Longest streaks combine the arrays updated at each miss with the streaks still running.
+            for (int i = 0; i < num35.Length; i++) if (num35[i] < num3[i]) num35[i] = num3[i];
+            for (int i = 0; i < num55.Length; i++) if (num55[i] < num63[i]) num55[i] = num63[i];
+            for (int i = 0; i < num66.Length; i++) if (num66[i] < num68[i]) num66[i] = num68[i];
+            for (int i = 0; i < num75.Length; i++) if (num75[i] < num74[i]) num75[i] = num74[i];
+            for (int i = 0; i < num85.Length; i++) if (num85[i] < num84[i]) num85[i] = num84[i];
             Zh21 zhu_num35 = new Zh21();
             zhu_num35.Qs = "最大连续";
             TextBlockTValue textBlockTJ13 = new TextBlockTValue();
