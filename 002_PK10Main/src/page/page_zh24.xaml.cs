@@ -1,6 +1,6 @@
 /*
- * Builds a statistics grid over past draws. load_data fetches the history and runs main_jishu on
- * background tasks, then binds the rows and calls ddfunction1, which scrolls to the bottom and
+ * Builds a statistics grid over past draws. load_data fetches the history on a background task,
+ * runs main_jishu, then binds the rows and calls ddfunction1, which scrolls to the bottom and
  * attaches a chart adorner. main_jishu walks the draws in the order returned and keeps running gap
  * and streak counters in local arrays. It emits one Zh21 row per draw, then a blank row and six
  * summary rows. The fields Yanchi_qs, Tongji_qs and Is_showkj remember the last request, so
@@ -26,8 +26,8 @@ namespace PK10.Main.page
     public partial class Page_zh24 : Page
     {
         /// <summary>
-        /// Rows bound to the grid: one per draw, then a blank separator and the summary rows. The
-        /// same list instance is cleared and refilled on every reload.
+        /// Rows bound to the grid: one per draw, then a blank separator and the summary rows. A
+        /// fresh list is built on every reload.
         /// </summary>
         List<Zh21> zh12list = new List<Zh21>();
         /// <summary>
@@ -70,8 +70,8 @@ namespace PK10.Main.page
         /// <summary>
         /// Reloads only when a parameter differs from the previous call. A change of Is_showkj
         /// alone just toggles column 1, and returns early if rows already exist. Otherwise the
-        /// fetch and the processing run on thread-pool tasks; each await resumes on the UI thread
-        /// before the grid is touched.
+        /// fetch runs on a thread-pool task; the await resumes on the UI thread before the grid is
+        /// touched.
         /// </summary>
         public async void load_data(int Yanchi_qs_in, int Tongji_qs_in,int Is_showkj_in,int Is_showkjfb_in)
         {
@@ -93,11 +93,8 @@ namespace PK10.Main.page
                     // Only the visibility changed and the existing rows are still valid, so
                     // nothing is refetched. On the first call the list is empty, so execution
                     // continues into the load.
-                    if (this.zh12list.Count > 0) return;
+                    if (this.zh12list.Count > 0 && this.Yanchi_qs == Yanchi_qs_in && this.Tongji_qs == Tongji_qs_in) return;
                 }
-                // Emptied before main_jishu appends, so rows from the previous parameters never
-                // mix with new ones.
-                this.zh12list.Clear();
                 this.Yanchi_qs = Yanchi_qs_in;
                 this.Tongji_qs = Tongji_qs_in;
 
@@ -107,15 +104,13 @@ namespace PK10.Main.page
                 await slowTask;
                 List<Pk10_Enty> result = slowTask.Result;
 
-                // main_jishu writes into zh12list and xlist off the UI thread; the grid is not
-                // rebound until this task has finished.
-                Task slowTask2 = Task.Factory.StartNew(() =>main_jishu(result));
-                await slowTask2;
+                // main_jishu writes into a fresh zh12list and xlist on the UI thread, so rows from
+                // the previous parameters never mix with new ones and the bound list stays untouched.
+                this.zh12list = new List<Zh21>();
+                main_jishu(result);
                 try
                 {
-                    // zh12list is the same instance as before, so assigning it again would not
-                    // count as a change; switching to an empty list first forces the grid to
-                    // rebuild its rows.
+                    // Switching to an empty list first forces the grid to rebuild its rows.
                     this.gridList.ItemsSource = new List<Zh21>();
                     this.gridList.ItemsSource = zh12list;
                     ddfunction1();
@@ -608,7 +603,13 @@ namespace PK10.Main.page
             Zh21 z5 = new Zh21();
             z5.Qs = "最大连续";
             TextBlockTValue cxcs_n10fb2 = new TextBlockTValue();
-            // Longest runs as recorded whenever a miss ended a run.
+            // Longest runs as recorded whenever a miss ended a run, with the runs still going at
+            // the last draw folded in.
+            for (int i = 0; i < fb_lxcs.Length; i++) if (fb_lxcs[i] < fb_crystr_in[i]) fb_lxcs[i] = fb_crystr_in[i];
+            for (int i = 0; i < qj_dx_out2.Length; i++) if (qj_dx_out2[i] < qj_dx_count[i]) qj_dx_out2[i] = qj_dx_count[i];
+            for (int i = 0; i < qj_ds_out2.Length; i++) if (qj_ds_out2[i] < qj_ds_count[i]) qj_ds_out2[i] = qj_ds_count[i];
+            for (int i = 0; i < qj_zh_out2.Length; i++) if (qj_zh_out2[i] < qj_zh_count[i]) qj_zh_out2[i] = qj_zh_count[i];
+            for (int i = 0; i < qj_012_out2.Length; i++) if (qj_012_out2[i] < qj_012_count[i]) qj_012_out2[i] = qj_012_count[i];
             cxcs_n10fb2.SetText( string.Join<int>(",", fb_lxcs));
             cxcs_n10fb2.SetTjForegroud();
             z5.N10Fb = cxcs_n10fb2;
