@@ -3,9 +3,8 @@
  * numbers and the 龙/虎 outcome of five position pairs. It then appends a blank row and six summary
  * rows of counts, gaps and runs. load_data decides whether a call needs a refetch or only a column
  * visibility change, then fetches through pk10DB, hands the list to main_jishu and binds zh01list
- * to gridList. main_jishu fills the shared zh01list field from a background task, and the awaits
- * ensure it has finished before the grid is bound. Timestamps for each stage are written to an ini
- * section along the way.
+ * to gridList. main_jishu fills a fresh zh01list on the UI thread after the fetch, before the grid
+ * is bound. Timestamps for each stage are written to an ini section along the way.
  */
 using System;
 using System.Collections.Generic;
@@ -26,9 +25,9 @@ namespace PK10.Main.page
     {
 
         /// <summary>
-        /// Grid rows: one per draw, then the separator and summary rows. main_jishu appends to this
-        /// list on a worker task and load_data binds the same instance as ItemsSource, so it is
-        /// cleared before each refetch.
+        /// Grid rows: one per draw, then the separator and summary rows. load_data points this at a
+        /// fresh list after each fetch, main_jishu appends to it and load_data binds that instance
+        /// as ItemsSource.
         /// </summary>
         List<Zh01> zh01list = new List<Zh01>();
 
@@ -61,10 +60,9 @@ namespace PK10.Main.page
             // refetch.
             if (Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in && Is_showkj == Is_showkj_in && Is_showkjfb == Is_showkjfb_in) return;
 
-            // A changed show flag only toggles a column. When rows are already loaded the method
-            // stops here and keeps the existing data, so any other argument changed in the same
-            // call is applied only by a later call; with an empty list it falls through to a full
-            // load.
+            // A changed show flag only toggles a column. When rows are already loaded and no other
+            // argument changed, the method stops here and keeps the existing data; otherwise it
+            // falls through to a full load.
             if (Is_showkj != Is_showkj_in)
             {
                 Is_showkj = Is_showkj_in;
@@ -72,7 +70,7 @@ namespace PK10.Main.page
                     gridList.Columns[1].Visibility = System.Windows.Visibility.Visible;
                 else
                     gridList.Columns[1].Visibility = System.Windows.Visibility.Collapsed;
-                if (zh01list.Count > 0) return;
+                if (zh01list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in && Is_showkjfb == Is_showkjfb_in) return;
             }
 
             // Same pattern for the distribution column; column indexes 1 and 2 follow the order of
@@ -84,7 +82,7 @@ namespace PK10.Main.page
                     gridList.Columns[2].Visibility = System.Windows.Visibility.Visible;
                 else
                     gridList.Columns[2].Visibility = System.Windows.Visibility.Collapsed;
-                if (zh01list.Count > 0) return;
+                if (zh01list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) return;
             }
 
             // wri1 marks the start of the fetch; wri2, wri3 and wri4 below mark the end of the
@@ -93,9 +91,6 @@ namespace PK10.Main.page
             IniFiles.instance.IniWritevalue("wri", "w", wri + "");
             IniFiles.instance.IniWritevalue("wri", "wri1",DateTime.Now.ToString("yyyy-MM-dd HH:mm:ssfff"));
 
-            // Cleared before the background work starts because main_jishu only appends and never
-            // resets the list.
-            zh01list.Clear();
             // The range is recorded before the fetch, so a second call with the same four values
             // while this one is still running returns at the check above.
             Yanchi_qs = Yanchi_qs_in;
@@ -105,14 +100,21 @@ namespace PK10.Main.page
             // resumes on the UI thread, where gridList may be touched again.
             Task<List<Pk10_Enty>> slowTask = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history(Yanchi_qs, Tongji_qs));
 
-            await slowTask;
+            try
+            {
+                await slowTask;
+            }
+            catch (Exception)
+            {
+                return;
+            }
             List<Pk10_Enty> pk10Enty_all = slowTask.Result;
 
             IniFiles.instance.IniWritevalue("wri", "wri2", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ssfff"));
-            // main_jishu also runs on a worker and writes only to zh01list and its own locals; the
-            // grid is not bound until it completes.
-            Task slowTask2 = Task.Factory.StartNew(() => main_jishu(pk10Enty_all));
-            await slowTask2;
+            // main_jishu runs on the UI thread into a fresh list and writes only to zh01list and
+            // its own locals; the bound list stays untouched.
+            zh01list = new List<Zh01>();
+            main_jishu(pk10Enty_all);
             IniFiles.instance.IniWritevalue("wri", "wri3", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ssfff"));
 
             // Setting ItemsSource to the same list instance it already holds would not make the
@@ -223,8 +225,7 @@ namespace PK10.Main.page
                         }
                         zh.N10Fb = ms;
                         // Zjhm must split into at least ten comma-separated entries, since indexes
-                        // 0 to 9 are read below; fewer entries make the indexing throw on the
-                        // worker task.
+                        // 0 to 9 are read below; fewer entries make the indexing throw.
                         string[] strlist = item.Zjhm.Split(',');
 
                         // longhu carries the index of the outcome that occurred plus two colour
@@ -241,7 +242,7 @@ namespace PK10.Main.page
                             {
                                 // The gap that just ended is compared here, so the longest gap is
                                 // only updated when a hit closes it; a gap still open after the
-                                // last draw appears in 当前遗漏 but not in 最大遗漏.
+                                // last draw is folded into 最大遗漏 below.
                                 if (Gry_zsz_temp_10[i] > Gry_zsz_all_10[i])
                                     Gry_zsz_all_10[i] = Gry_zsz_temp_10[i];
                                 // On a hit the run grows and the gap restarts from zero.
@@ -537,7 +538,15 @@ namespace PK10.Main.page
                     zdyl.SetTjForegroud();
                     zh01_maxyl.N10Fb = zdyl;
                     zdyl = new TextBlockTValue();
-                    // Longest gaps closed by a hit; 1,2 in the worked example.
+                    // Longest gaps, the ones still open folded in; 1,2 in the worked example.
+                    for (int i = 0; i < 10; i++)
+                    {
+                        if (Gry_zsz_all_10[i] < Gry_zsz_temp_10[i]) Gry_zsz_all_10[i] = Gry_zsz_temp_10[i];
+                        if (Gry_zsz_all_5[i] < Gry_zsz_temp_5[i]) Gry_zsz_all_5[i] = Gry_zsz_temp_5[i];
+                        if (Gry_zsz_all_4[i] < Gry_zsz_temp_4[i]) Gry_zsz_all_4[i] = Gry_zsz_temp_4[i];
+                        if (Gry_zsz_all_3[i] < Gry_zsz_temp_3[i]) Gry_zsz_all_3[i] = Gry_zsz_temp_3[i];
+                        if (Gry_zsz_all_2[i] < Gry_zsz_temp_2[i]) Gry_zsz_all_2[i] = Gry_zsz_temp_2[i];
+                    }
                     zdyl.SetText(string.Join(",", Gry_zsz_all_10));
                     zdyl.SetTjForegroud();
                     zh01_maxyl.GJLH = zdyl;
@@ -567,7 +576,15 @@ namespace PK10.Main.page
                     zdlx.SetTjForegroud();
                     zh01_maxlx.N10Fb = zdlx;
                     zdlx = new TextBlockTValue();
-                    // Longest runs closed by a miss; 2,1 in the worked example.
+                    // Longest runs, the ones still open folded in; 2,1 in the worked example.
+                    for (int i = 0; i < 10; i++)
+                    {
+                        if (Gry_lxzgengxin_all_10[i] < Gry_lxz_temp_10[i]) Gry_lxzgengxin_all_10[i] = Gry_lxz_temp_10[i];
+                        if (Gry_lxzgengxin_all_5[i] < Gry_lxz_temp_5[i]) Gry_lxzgengxin_all_5[i] = Gry_lxz_temp_5[i];
+                        if (Gry_lxzgengxin_all_4[i] < Gry_lxz_temp_4[i]) Gry_lxzgengxin_all_4[i] = Gry_lxz_temp_4[i];
+                        if (Gry_lxzgengxin_all_3[i] < Gry_lxz_temp_3[i]) Gry_lxzgengxin_all_3[i] = Gry_lxz_temp_3[i];
+                        if (Gry_lxzgengxin_all_2[i] < Gry_lxz_temp_2[i]) Gry_lxzgengxin_all_2[i] = Gry_lxz_temp_2[i];
+                    }
                     zdlx.SetText(string.Join(",", Gry_lxzgengxin_all_10));
                     zdlx.SetTjForegroud();
                     zh01_maxlx.GJLH = zdlx;
