@@ -299,7 +299,7 @@ namespace PK10.Main
 
 
         }
-        private static string ProtectPassword(string password)
+        internal static string ProtectPassword(string password)
         {
             byte[] plain = Encoding.UTF8.GetBytes(password);
             byte[] cipher = ProtectedData.Protect(plain, null, DataProtectionScope.CurrentUser);

@@ -112,7 +112,7 @@ namespace PK10.Main {
             }
             reset_button();
             //保存到配置
-            IniFiles.instance.IniWritevalue("longinset", "ids", EncryptUtils.StringToBase64(newpasswd.Password));
+            IniFiles.instance.IniWritevalue("longinset", "ids", Login.ProtectPassword(newpasswd.Password));
             MessageBoxx.Info(login1.Msg, null);
             this.Close();
         }
