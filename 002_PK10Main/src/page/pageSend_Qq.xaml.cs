@@ -488,9 +488,9 @@ namespace PK10.Main.page {
             if (rests != null) {
                 for (int i = rests.Count - 1; i >= 0; i--) {
                     string s = rests[i];
-                    // Drops any window whose name, with a comma before it, appears in
+                    // Drops any window whose name appears as a whole comma-separated entry in
                     // Conf.APP_Qq_close; the loop runs backwards so RemoveAt does not skip items.
-                    if (Conf.APP_Qq_close.IndexOf("," + s??"") > -1) {
+                    if (("," + Conf.APP_Qq_close + ",").IndexOf("," + s + ",") > -1) {
                         rests.RemoveAt(i);
                     }
                 }
@@ -628,12 +628,14 @@ namespace PK10.Main.page {
 
                         // The text is drawn with the background colour first and the text colour
                         // second, in the order TextToBitmap takes them.
-                        System.Drawing.Bitmap bitmap = TextToImage.TextToBitmap(textnr, font, bjcolor, colorset);
                         // The old image is deleted and then saved again at the same path, so each
                         // send uses the newly drawn image; the image is sent with empty text.
-                        File.Delete(Conf.pk10_QQ_send_img);
-
-                        bitmap.Save(Conf.pk10_QQ_send_img);
+                        using (font)
+                        using (System.Drawing.Bitmap bitmap = TextToImage.TextToBitmap(textnr, font, bjcolor, colorset))
+                        {
+                            File.Delete(Conf.pk10_QQ_send_img);
+                            bitmap.Save(Conf.pk10_QQ_send_img);
+                        }
                         QqWxSendmsg.sendmsg("1",names, "",Conf.pk10_QQ_send_img, action, int.Parse(intevl));
                    }
                 }
