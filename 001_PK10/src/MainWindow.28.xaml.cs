@@ -304,8 +304,10 @@ namespace PK10
                 if (softselfsend_checkBox.IsChecked == true) Soft_Send(strlist);
                 if (wxselfsend_checkBox.IsChecked == true) WX_Send(strlist);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                notifyIcon.BalloonTipText = "计划更新失败：" + e.Message;
+                notifyIcon.ShowBalloonTip(2000);
             }
         }
     }
