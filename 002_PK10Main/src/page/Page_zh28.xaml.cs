@@ -646,8 +646,29 @@ namespace PK10.Main.page
 
 
             var zhtt5 = new Zh21();
-            // Longest streaks, as recorded when each streak ended on a miss.
+            // Longest streaks are only updated on a miss, so a streak still running at the last
+            // draw is folded in here, as for 最大遗漏.
             zhtt5.Qs = "最大连续";
+            for (int i = 0; i < maxnum2.Length; i++)
+            {
+                if (maxnum2[i] < dzqsnum1[i]) maxnum2[i] = dzqsnum1[i];
+            }
+            for (int i = 0; i < maxnum7.Length; i++)
+            {
+                if (maxnum7[i] < maxnum17[i]) maxnum7[i] = maxnum17[i];
+            }
+            for (int i = 0; i < maxnum11.Length; i++)
+            {
+                if (maxnum11[i] < maxnum14[i]) maxnum11[i] = maxnum14[i];
+            }
+            for (int i = 0; i < maxnum26.Length; i++)
+            {
+                if (maxnum26[i] < maxnum20[i]) maxnum26[i] = maxnum20[i];
+            }
+            for (int i = 0; i < maxnum29.Length; i++)
+            {
+                if (maxnum29[i] < maxnum24[i]) maxnum29[i] = maxnum24[i];
+            }
             TextBlockTValue tbv5 = new TextBlockTValue();
             tbv5.SetText(string.Join(",", maxnum2));
             tbv5.SetTjForegroud();

@@ -239,7 +239,7 @@ namespace PK10.Main.page
             int[] xls_kds_bc = new int[9];
             int[] xls_kds_zdzc = new int[9];
             int[] xls_kds_czl = new int[9];
-            int[] xls_kds_lxl = new int[10];
+            int[] xls_kds_lxl = new int[9];
             int[] xls_kds_bl = new int[9];
             int[] xls_qzs_lx = new int[3];
             int[] xls_qzs_bc = new int[3];
@@ -600,6 +600,24 @@ namespace PK10.Main.page
             this.zh12list.Add(zdyl_fbkd);
             Zh12 zdlx_fbkd = new Zh12();
             zdlx_fbkd.Qs = "最大连续";
+            // Longest streaks are only updated on a miss, so a streak still running at the last
+            // draw is folded in here, as for 最大遗漏.
+            for (int i = 0; i < xls_czl.Length; i++)
+            {
+                if (xls_czl[i] < xls_lxl[i]) xls_czl[i] = xls_lxl[i];
+            }
+            for (int i = 0; i < xls_kds_czl.Length; i++)
+            {
+                if (xls_kds_czl[i] < xls_kds_lxl[i]) xls_kds_czl[i] = xls_kds_lxl[i];
+            }
+            for (int i = 0; i < xls_qzs_czl.Length; i++)
+            {
+                if (xls_qzs_czl[i] < xls_qzs_lxl[i]) xls_qzs_czl[i] = xls_qzs_lxl[i];
+            }
+            for (int i = 0; i < xls_qzds_czl.Length; i++)
+            {
+                if (xls_qzds_czl[i] < xls_qzds_lxl[i]) xls_qzds_czl[i] = xls_qzds_lxl[i];
+            }
             TextBlockTValue zdlx_fb = new TextBlockTValue();
             zdlx_fb.SetText(string.Join(",", xls_czl));
             zdlx_fb.SetTjForegroud();

@@ -232,7 +232,7 @@ namespace PK10.Main.page
             int[] nkjcc = new int[9];
             int[] nkjyl = new int[9];
             int[] nkjlx = new int[9];
-            int[] nkjlxzd = new int[10];
+            int[] nkjlxzd = new int[9];
             int[] nkjzd = new int[9];
 
             //2DS
@@ -292,8 +292,8 @@ namespace PK10.Main.page
                         kj[i - 1]++;
                         kjyl[i - 1] = kj[i - 1];
                         var x = kjlxzd[i - 1];
-                        // The longest run is updated only when a run ends, so a run still going
-                        // after the last draw appears only in the current-run row.
+                        // The longest run is updated only when a run ends; a run still going
+                        // after the last draw is folded in at the 最大连续 row.
                         if (x > kjlx[i - 1]) kjlx[i - 1] = x;
                         kjlxzd[i - 1] = 0;
                     }
@@ -577,8 +577,26 @@ namespace PK10.Main.page
 
             Zh12 r8 = new Zh12();
             r8.Qs = "最大连续";
+            // Longest runs are only updated on a miss, so a run still going at the last draw is
+            // folded in here, as for 最大遗漏.
+            for (int i = 0; i < kjlx.Length; i++)
+            {
+                if (kjlx[i] < kjlxzd[i]) kjlx[i] = kjlxzd[i];
+            }
+            for (int i = 0; i < nkjlx.Length; i++)
+            {
+                if (nkjlx[i] < nkjlxzd[i]) nkjlx[i] = nkjlxzd[i];
+            }
+            for (int i = 0; i < dslx.Length; i++)
+            {
+                if (dslx[i] < dscc[i]) dslx[i] = dscc[i];
+            }
+            for (int i = 0; i < ddslx.Length; i++)
+            {
+                if (ddslx[i] < ddscc[i]) ddslx[i] = ddscc[i];
+            }
             TextBlockTValue fb3 = new TextBlockTValue();
-            // Longest finished runs per column.
+            // Longest runs per column, including any run still going at the last draw.
             fb3.SetText(String.Join(",", kjlx));
             fb3.SetTjForegroud();
             r8.N10Fb = fb3;

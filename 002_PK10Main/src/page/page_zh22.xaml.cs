@@ -725,9 +725,29 @@ namespace PK10.Main.page
 
             //最大连续
             Zh21 z6 = new Zh21();
-            // These maxima come straight from the loop. They were updated only when a miss ended a
-            // streak, and nothing is merged with the current streaks here.
+            // Maximum streaks are only updated on a miss, so a streak still running at the last
+            // draw is folded in here, as for 最大遗漏.
             z6.Qs = "最大连续";
+            for (int i = 0; i < dn.Length; i++)
+            {
+                if (dn[i] < dd[i]) dn[i] = dd[i];
+            }
+            for (int i = 0; i < aa.Length; i++)
+            {
+                if (aa[i] < dy[i]) aa[i] = dy[i];
+            }
+            for (int i = 0; i < cy.Length; i++)
+            {
+                if (cy[i] < cx[i]) cy[i] = cx[i];
+            }
+            for (int i = 0; i < dx2.Length; i++)
+            {
+                if (dx2[i] < fk[i]) dx2[i] = fk[i];
+            }
+            for (int i = 0; i < ik.Length; i++)
+            {
+                if (ik[i] < id[i]) ik[i] = id[i];
+            }
 
 
             TextBlockTValue dq1 = new TextBlockTValue();

@@ -558,9 +558,29 @@ namespace PK10.Main.page
 
             Zh21 dsf5 = new Zh21();
             dsf5.Qs = "最大连续";
+            // Maximum streaks are only updated on a miss, so a streak still running at the last
+            // draw is folded in here, as for 最大遗漏.
+            for (int i = 0; i < apanisong6.Length; i++)
+            {
+                if (apanisong6[i] < apanisong5[i]) apanisong6[i] = apanisong5[i];
+            }
+            for (int i = 0; i < apanisong12.Length; i++)
+            {
+                if (apanisong12[i] < apanisong11[i]) apanisong12[i] = apanisong11[i];
+            }
+            for (int i = 0; i < bpanisong6.Length; i++)
+            {
+                if (bpanisong6[i] < bpanisong5[i]) bpanisong6[i] = bpanisong5[i];
+            }
+            for (int i = 0; i < bpanisong12.Length; i++)
+            {
+                if (bpanisong12[i] < bpanisong11[i]) bpanisong12[i] = bpanisong11[i];
+            }
+            for (int i = 0; i < bpanisong18.Length; i++)
+            {
+                if (bpanisong18[i] < bpanisong17[i]) bpanisong18[i] = bpanisong17[i];
+            }
             PK10.Main.enty.TextBlockTValue tbv51 = new PK10.Main.enty.TextBlockTValue();
-            // These values come from the misses that ended a streak during the walk; the current
-            // streaks appear separately in the last row.
             tbv51.SetText(string.Join(",", apanisong6));
             tbv51.SetTjForegroud();
             dsf5.N10Fb = tbv51;
