@@ -41,8 +41,8 @@ namespace PK10.Main.page
         /// </summary>
         private int[] xlist;
         /// <summary>
-        /// Grid rows: one per draw, then a blank spacer and six summary rows. The same instance
-        /// stays bound to the grid across loads.
+        /// Grid rows: one per draw, then a blank spacer and six summary rows. A fresh list is
+        /// built on each load.
         /// </summary>
         private List<Zh21> zh12list = new List<Zh21>();
         /// <summary>
@@ -89,30 +89,26 @@ namespace PK10.Main.page
                         this.gridList.Columns[1].Visibility = System.Windows.Visibility.Collapsed;
                         headxscolun--;
                     }
-                    // When rows already exist, the call ends after the visibility toggle and the
-                    // grid keeps its current data.
-                    if (this.zh12list.Count > 0)
+                    // When rows already exist and Yanchi_qs/Tongji_qs are unchanged, the call ends
+                    // after the visibility toggle and the grid keeps its current data.
+                    if (this.zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                         return;
                 }
 
-
-				// The grid still references this list, but List<T> raises no change notification,
-				// so the grid does not see the clear or the refill until it is rebound below.
-				this.zh12list.Clear();
 
 				Yanchi_qs = Yanchi_qs_in;
 				Tongji_qs = Tongji_qs_in;
 
 				
 				// The database read runs on a worker thread and the method resumes on the UI
-				// thread after each await.
+				// thread after the await.
 				var slowTask = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(8, 8, Yanchi_qs, Tongji_qs));
 				await slowTask;
 				var re = slowTask.Result;
-				// main_jishu also runs off the UI thread and writes straight into zh12list and
-				// xlist, so the grid is rebound only after it finishes.
-				var slowTask2 = Task.Factory.StartNew(() => main_jishu(re));
-				await slowTask2;
+				// main_jishu runs on the UI thread into a fresh zh12list and writes xlist; the
+				// bound list stays untouched until the grid is rebound below.
+				zh12list = new List<Zh21>();
+				main_jishu(re);
 
 
 				// Exceptions thrown while rebinding are ignored, and the grid keeps whatever it

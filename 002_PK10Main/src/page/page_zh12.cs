@@ -27,7 +27,8 @@ namespace PK10.Main.page
     {
         /// <summary>
         /// Grid rows: one per draw in the order fetched, then a blank separator and six summary
-        /// rows. main_jishu fills it on a worker thread before it is bound.
+        /// rows. load_data points it at a fresh list after each fetch, and main_jishu fills it on
+        /// the UI thread before it is bound.
         /// </summary>
         private List<Zh12> zh12list = new List<Zh12>();
 
@@ -84,10 +85,9 @@ namespace PK10.Main.page
 
         /// <summary>
         /// Reloads only when some argument differs from its cached value. Visibility changes are
-        /// applied first, and if rows already exist the method returns right after. Data is
-        /// therefore rebuilt only on the first load or when just Yanchi_qs or Tongji_qs changed.
-        /// Once rows exist, a range change passed together with a visibility change is not stored,
-        /// so a later call with the same range still reloads.
+        /// applied first, and if rows already exist and nothing else changed the method returns
+        /// right after. Data is therefore rebuilt on the first load or whenever Yanchi_qs or
+        /// Tongji_qs changed, including together with a visibility change.
         /// </summary>
         public async void load_data(int Yanchi_qs_in, int Tongji_qs_in, int Is_showkj_in, int Is_showkjfb_in)
         {
@@ -108,7 +108,7 @@ namespace PK10.Main.page
                     }
                     // Existing rows are kept, because column visibility does not affect any
                     // computed value.
-                    if (zh12list.Count > 0) return;
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in && Is_showkjfb == Is_showkjfb_in) return;
                 }
                 if (!(Is_showkjfb == Is_showkjfb_in))
                 {
@@ -122,7 +122,7 @@ namespace PK10.Main.page
                         this.gridList.Columns[2].Visibility = Visibility.Collapsed;
                         this.headxscolun--;
                     }
-                    if (zh12list.Count > 0)
+                    if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                     {
                         return;
                     }
@@ -133,19 +133,18 @@ namespace PK10.Main.page
 
 
 
-                // Cleared before the new range is stored, because main_jishu only appends; without
-                // this, old and new rows would stack up.
-                zh12list.Clear();
                 Yanchi_qs = Yanchi_qs_in;
                 Tongji_qs = Tongji_qs_in;
 
-                // Fetching and counting both run off the UI thread. Each await resumes on the UI
-                // thread, which is where the grid is touched.
+                // Fetching runs off the UI thread. The await resumes on the UI thread, which is
+                // where the grid is touched.
                 var slowTask = Task<List<Pk10_Enty>>.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 2, Yanchi_qs, Tongji_qs));
                 await slowTask;
                 var pk10data_list = slowTask.Result;
-                var slowTask2 = Task.Factory.StartNew(() => this.main_jishu(pk10data_list));
-                await slowTask2;
+                // main_jishu only appends, so it fills a fresh list on the UI thread; old and new
+                // rows never stack up and the bound list stays untouched.
+                this.zh12list = new List<Zh12>();
+                this.main_jishu(pk10data_list);
                 try
                 {
                     // Assigning the same list instance again would not change the ItemsSource

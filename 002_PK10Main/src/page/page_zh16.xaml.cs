@@ -28,7 +28,7 @@ namespace PK10.Main.page
     {
         /// <summary>
         /// Rows bound to the grid: one per draw, then a blank row and six summary rows. main_jishu
-        /// fills it on a background task, and each reload clears it.
+        /// fills it on the UI thread, and each reload starts it as a fresh list.
         /// </summary>
         private List<Zh12> zh12list = new List<Zh12>();
         /// <summary>
@@ -77,7 +77,7 @@ namespace PK10.Main.page
         /// <summary>
         /// Reloads only when some argument differs from the stored one. If only a show flag changed
         /// and rows already exist, it just toggles that column's visibility. Otherwise it fetches
-        /// the history and recomputes off the UI thread, then rebinds the grid and redraws the
+        /// the history off the UI thread and recomputes, then rebinds the grid and redraws the
         /// overlay.
         /// </summary>
         public async void load_data(int Yanchi_qs_in, int Tongji_qs_in, int Is_showkj_in, int Is_showkjfb_in)
@@ -98,9 +98,8 @@ namespace PK10.Main.page
                     headxscolun--;
                 }
                 // main_jishu never reads the show flags, so existing rows stay valid and the
-                // method returns here; a change to Yanchi_qs or Tongji_qs in the same call is not
-                // applied by this call.
-                if (zh12list.Count > 0)
+                // method returns here unless another argument changed in the same call.
+                if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in && Is_showkjfb == Is_showkjfb_in)
                     return;
             }
 
@@ -116,14 +115,13 @@ namespace PK10.Main.page
                     gridList.Columns[2].Visibility = Visibility.Collapsed;
                     headxscolun--;
                 }
-                if (zh12list.Count > 0)
+                if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in)
                 {
                     return;
                 }
             }
 
 
-            zh12list.Clear();
             Yanchi_qs = Yanchi_qs_in;
             Tongji_qs = Tongji_qs_in;
             // Runs the history query on a thread-pool task so the UI thread is not blocked while
@@ -134,13 +132,10 @@ namespace PK10.Main.page
             });
             await slowTask;
             var result = slowTask.Result;
-            // main_jishu writes zh12list and xlist on a background task; the UI reads them only
-            // after this await completes.
-            var slowTask2 = Task.Factory.StartNew(() =>
-            {
-                main_jishu(result);
-            });
-            await slowTask2;
+            // main_jishu writes a fresh zh12list and xlist on the UI thread; the bound list stays
+            // untouched until the rebind below.
+            zh12list = new List<Zh12>();
+            main_jishu(result);
             try
             {
                 // Assigning a different list first forces the grid to rebind, since setting

@@ -38,7 +38,7 @@ namespace PK10.Main.page
         private TexAdorner tex2;
         /// <summary>
         /// Rows bound to the grid: one per draw in history order, then a blank row and six summary
-        /// rows. The same instance is refilled on each reload.
+        /// rows. A fresh list is built on each reload.
         /// </summary>
         private List<Zh21> zh12list = new List<Zh21>() { };
         /// <summary>
@@ -107,19 +107,15 @@ namespace PK10.Main.page
                     }
 
                 
-                    // With rows already bound, a flag change ends here. Period arguments passed in
-                    // the same call are then neither stored nor fetched.
-                    if (zh12list.Count > 0)
+                    // With rows already bound and the period arguments unchanged, a flag change
+                    // ends here.
+                    if (zh12list.Count > 0 && this.Yanchi_qs == Yanchi_qs_in && this.Tongji_qs == Tongji_qs_in)
                         return;
                 }
 
               
 
 
-
-                // Emptied before the fetch so main_jishu appends into a fresh list. The grid keeps
-                // referencing this same instance until ItemsSource is reset below.
-                zh12list.Clear();
 
                 this.Yanchi_qs = Yanchi_qs_in;
                 this.Tongji_qs = Tongji_qs_in;
@@ -129,16 +125,15 @@ namespace PK10.Main.page
                 await slowTask;
                 List<Pk10_Enty> result = slowTask.Result;
 
-                // Statistics are built on a second worker task. It fills zh12list and xlist, and
-                // both must be complete before binding and before the adorner reads xlist.
-                Task slowTask2 = Task.Factory.StartNew(() => this.main_jishu(result));
-                await slowTask2;
+                // Statistics are built on the UI thread into a fresh list, so main_jishu appends
+                // into a new zh12list while the bound list stays untouched. It fills zh12list and
+                // xlist before binding and before the adorner reads xlist.
+                this.zh12list = new List<Zh21>();
+                this.main_jishu(result);
 
                 try
                 {
-                    // Assigning an empty list first is needed: setting ItemsSource to the same
-                    // zh12list reference again would not count as a change, and the new rows would
-                    // not show.
+                    // Assigning an empty list first forces the grid to rebuild its rows.
                     this.gridList.ItemsSource = new List<Zh21>();
        
                     this.gridList.ItemsSource = zh12list;

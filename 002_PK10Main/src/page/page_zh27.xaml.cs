@@ -3,8 +3,8 @@
  * thread. main_jishu then walks the draws in order and turns each one into a Zh21 row. Each row's
  * cells show either the hit or the running gap for the ten numbers, big/small, odd/even,
  * prime/composite and remainder-by-3 groups, and summary rows are appended at the end. zh12list
- * and xlist are fields filled by main_jishu off the UI thread, so the grid and the trend lines
- * only read them after both awaits finish. ddfunction1 then attaches a TexAdorner built from xlist
+ * and xlist are fields filled by main_jishu on the UI thread, so the grid and the trend lines
+ * only read them after the query's await. ddfunction1 then attaches a TexAdorner built from xlist
  * over the header of column headxscolun, and the scroll handler keeps that adorner in step with
  * the grid.
  */
@@ -26,8 +26,8 @@ namespace PK10.Main.page
     {
         /// <summary>
         /// Rows bound to gridList: one per draw in the order the query returns them, then a blank
-        /// row and six summary rows. main_jishu fills it on a worker thread, and it is cleared
-        /// before every requery.
+        /// row and six summary rows. main_jishu fills it on the UI thread, and a fresh list is
+        /// built on every requery.
         /// </summary>
         List<Zh21> zh12list = new List<Zh21>();
 
@@ -95,13 +95,10 @@ namespace PK10.Main.page
                     // the control the trend lines attach to.
                     headxscolun--;
                 }
-                // When rows are already loaded, the visibility change is all that happens: the
-                // same rows stay bound and no query runs.
-                if (zh12list.Count > 0) return;
+                // When rows are already loaded and the counts are unchanged, the visibility change
+                // is all that happens: the same rows stay bound and no query runs.
+                if (zh12list.Count > 0 && Yanchi_qs == Yanchi_qs_in && Tongji_qs == Tongji_qs_in) return;
             }
-
-            //清空列表
-            zh12list.Clear();
 
             // The new parameters are stored before the query, so a later call with the same values
             // returns at the first check.
@@ -116,10 +113,10 @@ namespace PK10.Main.page
             await slowTask;
             List<PK10.Main.enty.Pk10_Enty> result = slowTask.Result;
 
-            // main_jishu fills zh12list and xlist on another worker thread; the grid is only
-            // touched after this await, back on the UI thread.
-            var slowTask2 = Task.Factory.StartNew(() => main_jishu(result));
-            await slowTask2;
+            // Back on the UI thread, main_jishu fills a fresh zh12list and xlist; the bound list
+            // stays untouched until the rebind below.
+            zh12list = new List<Zh21>();
+            main_jishu(result);
             try
             {
                 // Assigning an empty list first makes the next assignment a real change, so the
