@@ -12,7 +12,7 @@ namespace PK10.Tests
         private static string[] SwitchedPlans()
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            string rel = Path.Combine("001_PK10", "src", "MainWindow.PlanRows.cs");
+            string rel = Path.Combine("PK10", "src", "MainWindow.PlanRows.cs");
             while (!File.Exists(Path.Combine(dir.FullName, rel))) dir = dir.Parent;
             string src = File.ReadAllText(Path.Combine(dir.FullName, rel));
             return Regex.Matches(src, "case \"([^\"]+)\":").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();

@@ -1,5 +1,5 @@
--- Schema of the MySQL/MariaDB database `pk10` that PK10 (001_PK10) reads through DatabaseClient.
--- Load with: mysql -u root < 001_PK10/pk10.sql   (App.config's "pk10" connection string names the server).
+-- Schema of the MySQL/MariaDB database `pk10` that PK10 (PK10) reads through DatabaseClient.
+-- Load with: mysql -u root < PK10/pk10.sql   (App.config's "pk10" connection string names the server).
 CREATE DATABASE IF NOT EXISTS `pk10` DEFAULT CHARACTER SET utf8mb4;
 USE `pk10`;
 
