@@ -3077,7 +3077,7 @@ namespace PK10.Main
                 string p3mstring = "";
                 if (plistcl == null || plistcl.Count == 0) plistcl = pk10DB.Getpk10_p_history_ws(1, 10, 0, int.Parse(Richtext_zjqsxs_all));
 
-                List<Esss_SmNew> mmm_sjklc = Page_SmNew.main_jishu(plistcl);
+                List<SmNewRow> mmm_sjklc = Page_SmNew.main_jishu(plistcl);
                 if (mmm_sjklc != null && mmm_sjklc.Count > 0)
                 {
                     ////

@@ -31,7 +31,7 @@ namespace PK10.Main.page
         private int Yanchi_qs = -1;
         private int Tongji_qs = -1;
         private int load_version = 0;
-        List<Esss_SmNew> smlist = new List<Esss_SmNew>();
+        List<SmNewRow> smlist = new List<SmNewRow>();
         /// <summary>
         /// Chart X values, one per position: 1, 3, 5 … 19, filled in the constructor and read by
         /// index j in CreateChart.
@@ -82,7 +82,7 @@ namespace PK10.Main.page
 
                 // Counting also runs off the UI thread. main_jishu is static and touches no page
                 // state, so this is possible.
-                var slowTask2 = Task<List<Esss_SmNew>>.Factory.StartNew(() => main_jishu(data_list));
+                var slowTask2 = Task<List<SmNewRow>>.Factory.StartNew(() => main_jishu(data_list));
                 await slowTask2;
                 if (version != this.load_version) return;
                 smlist = slowTask2.Result;
@@ -296,9 +296,9 @@ namespace PK10.Main.page
         /// counts odd numbers. Small and even are derived as the draw count minus those. These
         /// local arrays are unrelated to the page's dt field.
         /// </summary>
-        public static List<Esss_SmNew> main_jishu(List<Pk10_Enty> result)
+        public static List<SmNewRow> main_jishu(List<Pk10_Enty> result)
         {
-            List<Esss_SmNew> list_esss = new List<Esss_SmNew>();
+            List<SmNewRow> list_rows = new List<SmNewRow>();
 
             // Sized for ten positions. A draw string with more than ten comma-separated values
             // would index past the end and throw.
@@ -331,25 +331,25 @@ namespace PK10.Main.page
             // The draw count is the base for both complements. With 20 draws, dt[0] = 12 and ds[0]
             // = 9, gj becomes "12,8,9,11". An empty result gives "0,0,0,0" for every position.
             int count_all = result.Count;
-            Esss_SmNew esss = new Esss_SmNew();
-            esss.Qs = "合计";
-            esss.Kjsj = "";
+            SmNewRow row = new SmNewRow();
+            row.Qs = "合计";
+            row.Kjsj = "";
 
-            esss.gj = dt[0] + "," + (count_all - dt[0]) + "," + ds[0] + "," + (count_all - ds[0]);
-            esss.yj = dt[1] + "," + (count_all - dt[1]) + "," + ds[1] + "," + (count_all - ds[1]);
-            esss.jj = dt[2] + "," + (count_all - dt[2]) + "," + ds[2] + "," + (count_all - ds[2]);
-            esss.d4m = dt[3] + "," + (count_all - dt[3]) + "," + ds[3] + "," + (count_all - ds[3]);
-            esss.d5m = dt[4] + "," + (count_all - dt[4]) + "," + ds[4] + "," + (count_all - ds[4]);
-            esss.d6m = dt[5] + "," + (count_all - dt[5]) + "," + ds[5] + "," + (count_all - ds[5]);
-            esss.d7m = dt[6] + "," + (count_all - dt[6]) + "," + ds[6] + "," + (count_all - ds[6]);
-            esss.d8m = dt[7] + "," + (count_all - dt[7]) + "," + ds[7] + "," + (count_all - ds[7]);
-            esss.d9m = dt[8] + "," + (count_all - dt[8]) + "," + ds[8] + "," + (count_all - ds[8]);
-            esss.d10m = dt[9] + "," + (count_all - dt[9]) + "," + ds[9] + "," + (count_all - ds[9]);
+            row.gj = dt[0] + "," + (count_all - dt[0]) + "," + ds[0] + "," + (count_all - ds[0]);
+            row.yj = dt[1] + "," + (count_all - dt[1]) + "," + ds[1] + "," + (count_all - ds[1]);
+            row.jj = dt[2] + "," + (count_all - dt[2]) + "," + ds[2] + "," + (count_all - ds[2]);
+            row.d4m = dt[3] + "," + (count_all - dt[3]) + "," + ds[3] + "," + (count_all - ds[3]);
+            row.d5m = dt[4] + "," + (count_all - dt[4]) + "," + ds[4] + "," + (count_all - ds[4]);
+            row.d6m = dt[5] + "," + (count_all - dt[5]) + "," + ds[5] + "," + (count_all - ds[5]);
+            row.d7m = dt[6] + "," + (count_all - dt[6]) + "," + ds[6] + "," + (count_all - ds[6]);
+            row.d8m = dt[7] + "," + (count_all - dt[7]) + "," + ds[7] + "," + (count_all - ds[7]);
+            row.d9m = dt[8] + "," + (count_all - dt[8]) + "," + ds[8] + "," + (count_all - ds[8]);
+            row.d10m = dt[9] + "," + (count_all - dt[9]) + "," + ds[9] + "," + (count_all - ds[9]);
             // The list always holds this single summary row, labelled 合计 with an empty Kjsj.
-            list_esss.Add(esss);
+            list_rows.Add(row);
 
 
-            return list_esss;
+            return list_rows;
         }
 
    
@@ -360,7 +360,7 @@ namespace PK10.Main.page
     /// <summary>
     /// One summary row as produced by main_jishu. Qs holds the row label and Kjsj is left empty.
     /// </summary>
-    public class Esss_SmNew
+    public class SmNewRow
     {
         public string Qs { get; set; }
         public string Kjsj { get; set; }

@@ -24,7 +24,7 @@ namespace PK10.Main.page
     /// </summary>
     public partial class Page_zh11 : Page
     {
-        private List<Esss> zh11list;
+        private List<Zh11Row> zh11list;
         /// <summary>
         /// xlist[i] holds the random value used for row i, so the adorner and the cells see the
         /// same numbers.
@@ -35,11 +35,11 @@ namespace PK10.Main.page
             InitializeComponent();
             Random ran = new Random();
             gridList.LoadingRow += DataGridSoftware_LoadingRow;
-            zh11list = new List<Esss>();
+            zh11list = new List<Zh11Row>();
             xlist = new int[2000];
             for (int i = 0; i < 2000; i++)
             {
-                Esss s = new Esss();
+                Zh11Row s = new Zh11Row();
                 // This is string concatenation, not arithmetic: i = 12 gives "610014112".
                 s.Qs = "6100141"+i;
                 TextBlockTValue t1 = new TextBlockTValue();

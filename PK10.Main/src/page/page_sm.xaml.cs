@@ -25,7 +25,7 @@ namespace PK10.Main.page
         /// Rows bound to gridList; load_data replaces it with a new list and main_jishu appends a
         /// blank row and then the totals row.
         /// </summary>
-        List<Esss_Sm> smlist = new List<Esss_Sm>();
+        List<SmRow> smlist = new List<SmRow>();
         /// <summary>
         /// -1 marks that nothing has been loaded; the guard in load_data compares against these.
         /// </summary>
@@ -57,14 +57,14 @@ namespace PK10.Main.page
                 Task<List<Pk10_Enty>> slowTask = Task.Factory.StartNew(() => pk10DB.Getpk10_p_history_ws(1, 10, Yanchi_qs, Tongji_qs));
                 await slowTask;
                 List<Pk10_Enty> result = slowTask.Result;
-                smlist = new List<Esss_Sm>();
+                smlist = new List<SmRow>();
                 main_jishu(result);
 
                 try
                 {
                     // An empty list is bound first to make the grid rebind rather than keep its
                     // previous view. The last row, the totals row, is then scrolled into view.
-                    gridList.ItemsSource = new List<Esss_Sm>();
+                    gridList.ItemsSource = new List<SmRow>();
                     gridList.ItemsSource = smlist;
                     gridList.ScrollIntoView(gridList.Items[gridList.Items.Count - 1]);
                     UpdateLayout();
@@ -106,9 +106,9 @@ namespace PK10.Main.page
             int rowcount = result.Count;
 
             // An empty row goes in before the totals row, which is labelled 合计 with an empty Kjsj.
-            Esss_Sm es = new Esss_Sm();
+            SmRow es = new SmRow();
             smlist.Add(es);
-            es = new Esss_Sm();
+            es = new SmRow();
             es.Qs = "合计";
             es.Kjsj = "";
             TextBlockTValue tb1s = new TextBlockTValue();
@@ -163,7 +163,7 @@ namespace PK10.Main.page
     /// One grid row: Qs and Kjsj are text columns, and gj through d10m hold one TextBlockTValue
     /// cell per position, in position order.
     /// </summary>
-    public class Esss_Sm
+    public class SmRow
     {
         public string Qs { get; set; }
         public string Kjsj { get; set; }

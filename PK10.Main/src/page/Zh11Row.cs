@@ -5,7 +5,7 @@ using PK10.Main.enty;
 
 namespace PK10.Main.page
 {
-  public  class Esss
+  public  class Zh11Row
     {
         public string Qs { get; set; }
         public string Kjsj { get; set; }
