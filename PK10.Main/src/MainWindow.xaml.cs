@@ -1477,16 +1477,16 @@ namespace PK10.Main
             string nr_send_is = nr;
             if (qq_send_yundz == "1")
             {
-                nr_send_qq = nr_send_qq + "\r\n\r\n云端计划地址:" + Conf.APP_Yun_base_Url + "?\r\n密码:" + Conf.APP_Yuninfo.Passwd;
+                nr_send_qq = nr_send_qq + "\r\n\r\n云端计划地址:" + Conf.APP_Yun_base_Url + "?" + Conf.APP_Yuninfo.Su + "\r\n密码:" + Conf.APP_Yuninfo.Passwd;
 
             }
             if (wx_send_yundz == "1")
             {
-                nr_send_wx = nr_send_wx + "\r\n\r\n云端计划地址:" + Conf.APP_Yun_base_Url + "?\r\n密码:" + Conf.APP_Yuninfo.Passwd;
+                nr_send_wx = nr_send_wx + "\r\n\r\n云端计划地址:" + Conf.APP_Yun_base_Url + "?" + Conf.APP_Yuninfo.Su + "\r\n密码:" + Conf.APP_Yuninfo.Passwd;
             }
             if (is_send_yundz == "1")
             {
-                nr_send_is = nr_send_is + "\r\n\r\n云端计划地址:" + Conf.APP_Yun_base_Url + "?\r\n密码:" + Conf.APP_Yuninfo.Passwd;
+                nr_send_is = nr_send_is + "\r\n\r\n云端计划地址:" + Conf.APP_Yun_base_Url + "?" + Conf.APP_Yuninfo.Su + "\r\n密码:" + Conf.APP_Yuninfo.Passwd;
             }
             try
             {
