@@ -611,10 +611,26 @@ namespace PK10.Main.page {
             // Longest streaks as recorded when a miss ended them, with the streak still running
             // at the last draw folded in.
             zdwccs.Qs = "最大连续";
-            for (int i = 0; i < zdlx10.Length; i++) if (zdlx10[i] < zdcount10[i]) zdlx10[i] = zdcount10[i];
-            for (int i = 0; i < zdlxlh09.Length; i++) if (zdlxlh09[i] < zdcountlh09[i]) zdlxlh09[i] = zdcountlh09[i];
-            for (int i = 0; i < zdlx3.Length; i++) if (zdlx3[i] < zdcount3[i]) zdlx3[i] = zdcount3[i];
-            for (int i = 0; i < zdlxdans.Length; i++) if (zdlxdans[i] < zdcountdans[i]) zdlxdans[i] = zdcountdans[i];
+            for (int i = 0; i < zdlx10.Length; i++)
+            {
+                if (zdlx10[i] < zdcount10[i])
+                    zdlx10[i] = zdcount10[i];
+            }
+            for (int i = 0; i < zdlxlh09.Length; i++)
+            {
+                if (zdlxlh09[i] < zdcountlh09[i])
+                    zdlxlh09[i] = zdcountlh09[i];
+            }
+            for (int i = 0; i < zdlx3.Length; i++)
+            {
+                if (zdlx3[i] < zdcount3[i])
+                    zdlx3[i] = zdcount3[i];
+            }
+            for (int i = 0; i < zdlxdans.Length; i++)
+            {
+                if (zdlxdans[i] < zdcountdans[i])
+                    zdlxdans[i] = zdcountdans[i];
+            }
 
             TextBlockTValue zdwccs1 = new TextBlockTValue();
             zdwccs1.SetText(string.Join(",", zdlx10));

@@ -708,10 +708,26 @@ namespace PK10.Main.page
 
             // Longest streaks are recorded only when a miss ends them, so the streaks still
             // running at the last draw are folded in here.
-            for (int i = 0; i < kddreaquyu_s.Length; i++) if (kddreaquyu_s[i] < n10f0s1[i]) kddreaquyu_s[i] = n10f0s1[i];
-            for (int i = 0; i < kddreaquyu_d.Length; i++) if (kddreaquyu_d[i] < n10k0s1[i]) kddreaquyu_d[i] = n10k0s1[i];
-            for (int i = 0; i < dxf01max.Length; i++) if (dxf01max[i] < dxf0s1[i]) dxf01max[i] = dxf0s1[i];
-            for (int i = 0; i < dsf01max.Length; i++) if (dsf01max[i] < dsf0s1[i]) dsf01max[i] = dsf0s1[i];
+            for (int i = 0; i < kddreaquyu_s.Length; i++)
+            {
+                if (kddreaquyu_s[i] < n10f0s1[i])
+                    kddreaquyu_s[i] = n10f0s1[i];
+            }
+            for (int i = 0; i < kddreaquyu_d.Length; i++)
+            {
+                if (kddreaquyu_d[i] < n10k0s1[i])
+                    kddreaquyu_d[i] = n10k0s1[i];
+            }
+            for (int i = 0; i < dxf01max.Length; i++)
+            {
+                if (dxf01max[i] < dxf0s1[i])
+                    dxf01max[i] = dxf0s1[i];
+            }
+            for (int i = 0; i < dsf01max.Length; i++)
+            {
+                if (dsf01max[i] < dsf0s1[i])
+                    dsf01max[i] = dsf0s1[i];
+            }
             tbzuidalianxu.SetText(string.Join(",", kddreaquyu_s));
             tbzuidalianxu.SetTjForegroud();
             Z5.N10Fb = tbzuidalianxu;

@@ -637,11 +637,31 @@ namespace PK10.Main.page
 
 
             // Longest streaks combine the arrays updated at each miss with the streaks still running.
-            for (int i = 0; i < num35.Length; i++) if (num35[i] < num3[i]) num35[i] = num3[i];
-            for (int i = 0; i < num55.Length; i++) if (num55[i] < num63[i]) num55[i] = num63[i];
-            for (int i = 0; i < num66.Length; i++) if (num66[i] < num68[i]) num66[i] = num68[i];
-            for (int i = 0; i < num75.Length; i++) if (num75[i] < num74[i]) num75[i] = num74[i];
-            for (int i = 0; i < num85.Length; i++) if (num85[i] < num84[i]) num85[i] = num84[i];
+            for (int i = 0; i < num35.Length; i++)
+            {
+                if (num35[i] < num3[i])
+                    num35[i] = num3[i];
+            }
+            for (int i = 0; i < num55.Length; i++)
+            {
+                if (num55[i] < num63[i])
+                    num55[i] = num63[i];
+            }
+            for (int i = 0; i < num66.Length; i++)
+            {
+                if (num66[i] < num68[i])
+                    num66[i] = num68[i];
+            }
+            for (int i = 0; i < num75.Length; i++)
+            {
+                if (num75[i] < num74[i])
+                    num75[i] = num74[i];
+            }
+            for (int i = 0; i < num85.Length; i++)
+            {
+                if (num85[i] < num84[i])
+                    num85[i] = num84[i];
+            }
             Zh21 zhu_num35 = new Zh21();
             zhu_num35.Qs = "最大连续";
             TextBlockTValue textBlockTJ13 = new TextBlockTValue();

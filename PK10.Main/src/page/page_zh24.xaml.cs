@@ -605,11 +605,31 @@ namespace PK10.Main.page
             TextBlockTValue cxcs_n10fb2 = new TextBlockTValue();
             // Longest runs as recorded whenever a miss ended a run, with the runs still going at
             // the last draw folded in.
-            for (int i = 0; i < fb_lxcs.Length; i++) if (fb_lxcs[i] < fb_crystr_in[i]) fb_lxcs[i] = fb_crystr_in[i];
-            for (int i = 0; i < qj_dx_out2.Length; i++) if (qj_dx_out2[i] < qj_dx_count[i]) qj_dx_out2[i] = qj_dx_count[i];
-            for (int i = 0; i < qj_ds_out2.Length; i++) if (qj_ds_out2[i] < qj_ds_count[i]) qj_ds_out2[i] = qj_ds_count[i];
-            for (int i = 0; i < qj_zh_out2.Length; i++) if (qj_zh_out2[i] < qj_zh_count[i]) qj_zh_out2[i] = qj_zh_count[i];
-            for (int i = 0; i < qj_012_out2.Length; i++) if (qj_012_out2[i] < qj_012_count[i]) qj_012_out2[i] = qj_012_count[i];
+            for (int i = 0; i < fb_lxcs.Length; i++)
+            {
+                if (fb_lxcs[i] < fb_crystr_in[i])
+                    fb_lxcs[i] = fb_crystr_in[i];
+            }
+            for (int i = 0; i < qj_dx_out2.Length; i++)
+            {
+                if (qj_dx_out2[i] < qj_dx_count[i])
+                    qj_dx_out2[i] = qj_dx_count[i];
+            }
+            for (int i = 0; i < qj_ds_out2.Length; i++)
+            {
+                if (qj_ds_out2[i] < qj_ds_count[i])
+                    qj_ds_out2[i] = qj_ds_count[i];
+            }
+            for (int i = 0; i < qj_zh_out2.Length; i++)
+            {
+                if (qj_zh_out2[i] < qj_zh_count[i])
+                    qj_zh_out2[i] = qj_zh_count[i];
+            }
+            for (int i = 0; i < qj_012_out2.Length; i++)
+            {
+                if (qj_012_out2[i] < qj_012_count[i])
+                    qj_012_out2[i] = qj_012_count[i];
+            }
             cxcs_n10fb2.SetText( string.Join<int>(",", fb_lxcs));
             cxcs_n10fb2.SetTjForegroud();
             z5.N10Fb = cxcs_n10fb2;
