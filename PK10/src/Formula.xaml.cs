@@ -352,6 +352,15 @@ namespace PK10
         }
 
         /// <summary>
+        /// Closing the window, also through Add, ends the search threads at their next check.
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            isStop = true;
+            base.OnClosed(e);
+        }
+
+        /// <summary>
         /// Saves only when a result row is selected, but the plan name is added to the main
         /// window's selectedplans before that check.
         /// </summary>

@@ -3,10 +3,10 @@
  * window. A click on Search copies the control values into a parameter object and starts a
  * coordinator thread. That thread launches one worker thread per requested formula. Each worker
  * keeps drawing random seeds, backtests them through the main window's plan calculation, and stops
- * once one seed beats the chosen rate. Accepted seeds go into a shared list that is pushed to the
- * UI thread, sorted by rate and renumbered, while isStop is the stop signal every worker polls;
- * Add, or a double-click on a row, writes the selected formula into the parent's plan table row
- * and closes the window.
+ * once one seed beats the chosen rate. Accepted seeds go into a shared list whose copy is pushed
+ * to the UI thread, sorted by rate and renumbered, while isStop is the stop signal every worker
+ * polls; Add, or a double-click on a row, writes the selected formula into the parent's plan table
+ * row and closes the window.
  */
 using System;
 using System.Collections;
@@ -48,8 +48,8 @@ namespace PK10
         private int index;
         /// <summary>
         /// Each entry is a string[9]: sequence, hex seeds, rate, tested terms, misses, longest hit
-        /// run, longest miss run, current hit run, current miss run. Workers append to it, and
-        /// updategongshilist reads it on the UI thread.
+        /// run, longest miss run, current hit run, current miss run. Workers append to it under its
+        /// lock, and updategongshilist reads a copy of it on the UI thread.
         /// </summary>
         private ArrayList Gongshi_arraylist = new ArrayList();
         /// <summary>
@@ -64,6 +64,10 @@ namespace PK10
         /// Checked by every worker before each attempt, and reset to false when a search starts.
         /// </summary>
         private bool isStop = false;
+        /// <summary>
+        /// Raised by each search; workers of an earlier search stop and add no rows.
+        /// </summary>
+        private volatile int searchGen;
 
         public GongshiWindow()
         {
@@ -96,7 +100,7 @@ namespace PK10
         {
             // Clearing the list and detaching ItemsSource drops the previous search's rows before
             // new workers start adding.
-            Gongshi_arraylist.Clear();
+            lock (Gongshi_arraylist) { searchGen++; Gongshi_arraylist.Clear(); }
             Gongshi_listView.ItemsSource = null;
 
             // The combo item's Content is text such as "20"; for the rate the percent sign is
@@ -128,6 +132,7 @@ namespace PK10
             param.DMnum = DMnum;
             param.Plancycle = Plancycle;
             param.Planname = Planname;
+            param.Gen = searchGen;
             isStop = false;
             // A background thread does not keep the process alive when the application exits.
             tt = new Thread(new ParameterizedThreadStart(runThread));
@@ -177,20 +182,22 @@ namespace PK10
         // 子线程搜索函数
         private void searchThread(object param)
         {
-            // Each worker loops until it has accepted one seed (j reaches 1) or isStop is set.
+            // Each worker loops until it has accepted one seed (j reaches 1), isStop is set or a new
+            // search has started.
             try
             {
                 int rate = (param as GongshisearchParam).rate;
                 int DMnum =(param as GongshisearchParam).DMnum;
                 int Plancycle = (param as GongshisearchParam).Plancycle;
                 string Planname = (param as GongshisearchParam).Planname;
+                int gen = (param as GongshisearchParam).Gen;
                 UpdateGongshiListDelegate UpdateGongshiListTodo = new UpdateGongshiListDelegate(updategongshilist);
 
                 int j = 0;
                 // Each worker has its own RandomHelper, and every draw is seeded with the current
                 // millisecond plus a random integer.
                 RandomHelper rh = new RandomHelper();
-                while (j < 1 && !isStop)
+                while (j < 1 && !isStop && gen == searchGen)
                 {
                     string seeds;
                     int[] n;
@@ -315,11 +322,17 @@ namespace PK10
                         sr[7] = curcuo.ToString();
                         sr[8] = curzhong.ToString();
 
-                        Gongshi_arraylist.Add(sr);
-                        // The whole shared list is passed, so the view is rebuilt from every seed
-                        // accepted so far.
+                        ArrayList snapshot;
+                        lock (Gongshi_arraylist)
+                        {
+                            if (gen != searchGen) break;
+                            Gongshi_arraylist.Add(sr);
+                            snapshot = new ArrayList(Gongshi_arraylist);
+                        }
+                        // A copy of the whole shared list is passed, so the view is rebuilt from
+                        // every seed accepted so far.
                         Dispatcher.Invoke(UpdateGongshiListTodo,
-                                     System.Windows.Threading.DispatcherPriority.Background, Gongshi_arraylist);
+                                     System.Windows.Threading.DispatcherPriority.Background, snapshot);
                     }
 
                 }
@@ -408,6 +421,7 @@ namespace PK10
             public int DMnum { get; set; }
             public int Plancycle { get; set; }
             public string Planname { get; set; }
+            public int Gen { get; set; }
         }
 
         /// <summary>
@@ -441,6 +455,15 @@ namespace PK10
             this.alertTextBlock.Dispatcher.Invoke(new Action(() => { this.alertTextBlock.Visibility = System.Windows.Visibility.Hidden; }));
             tt.Abort();
             isStop = true;
+        }
+
+        /// <summary>
+        /// Closing the window, also through Add, ends the workers at their next check.
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            isStop = true;
+            base.OnClosed(e);
         }
 
         /// <summary>
