@@ -981,8 +981,9 @@ namespace PK10.Main.Windows
 
             bool biao = false;
             // Passes over the whole list again and again; the only exit is a cancellation request
-            // from stop, close or the result limit.
-            while (!biao)
+            // from stop, close or the result limit. With no saved plans there is nothing to pass
+            // over, and the worker ends at once.
+            while (!biao && faclass.Count > 0)
             {
                 foreach (FaClass fa in faclass)
                 {
