@@ -694,6 +694,7 @@ namespace PK10.Main.page
             }
             catch (Exception ex)
             {
+                this.Dispatcher.BeginInvoke(new Action(() => MessageBoxx.Info("消息发送失败：" + ex.Message)));
             }
 
         }

@@ -797,8 +797,9 @@ richtextlist.Document.ContentEnd
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.Dispatcher.BeginInvoke(new Action(() => System.Windows.MessageBoxx.Info("消息发送失败：" + ex.Message)));
             }
         }
 

@@ -639,8 +639,8 @@ namespace PK10.Main.page {
                         QqWxSendmsg.sendmsg("1",names, "",Conf.pk10_QQ_send_img, action, int.Parse(intevl));
                    }
                 }
-            } catch (Exception) {
-
+            } catch (Exception ex) {
+                this.Dispatcher.BeginInvoke(new Action(() => MessageBoxx.Info("消息发送失败：" + ex.Message)));
             }
         }
 
