@@ -40,14 +40,14 @@ namespace pk10UI.Controls
             get { return nshows; }
             set
             {
-                // Hides every ball after the first value. For example, 7 hides N8 to N10, and 10
-                // or more hides none. Hidden, unlike Collapsed, keeps each hidden ball's space in
-                // the row.
+                // Shows the first value balls and hides the rest. For example, 7 hides N8 to N10,
+                // and 10 or more hides none. Hidden, unlike Collapsed, keeps each hidden ball's
+                // space in the row.
                 nshows = value;
-                for (int i = value + 1; i <= 10; i++)
+                for (int i = 1; i <= 10; i++)
                 {
                     Label l = this.FindName("N" + i) as Label; ;
-                    l.Visibility = Visibility.Hidden;
+                    l.Visibility = i <= value ? Visibility.Visible : Visibility.Hidden;
                 }
             }
         }
